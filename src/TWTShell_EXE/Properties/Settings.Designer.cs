@@ -1,0 +1,18 @@
+using System.CodeDom.Compiler;
+using System.Configuration;
+namespace TWTShell_EXE.Properties
+{
+	[GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "11.0.0.0")]
+	internal sealed class Settings : ApplicationSettingsBase
+	{
+		public static Settings Default
+		{
+			get
+			{
+				return Settings.defaultInstance;
+			}
+		}
+
+		private static Settings defaultInstance = ((Settings)SettingsBase.Synchronized(new Settings()));
+	}
+}

@@ -42,7 +42,7 @@ namespace TWTShell_EXE
             // the menu is ever made visible.
             if
                 (Program.TWTShellHost.m_LegacyUI.CheckPasswordEx(
-                            TWTMsgBox.AdminPassword.AskPasswordFlags.None,
+                            TWTShellEngine.TWTMsgBox.AdminPassword.AdminPassword.AskPasswordFlags.None,
                             @"twtch://local/TWTSHELL\SYSTEM\QueryPassword\Admin\RunAdmin.htm",
                             this.Handle)
                             == false)

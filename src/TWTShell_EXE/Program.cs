@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Runtime.Remoting;
 
 using TWTShellEngine.Private;
+using WebATS = TWTShellEngine.Private.WebATS;
 
 using System.IO;
 using System.CodeDom.Compiler;

@@ -9,7 +9,7 @@ namespace Rsdn.CommandLine
     /// Fills the public instance fields of an object from command line arguments. Each field is a
     /// switch named like the field (case-insensitive): /name:value or /name=value for strings and
     /// numbers, /name, /name+ or /name- for bools. The field marked with DefaultArgument takes the
-    /// argument that does not start with '/'.
+    /// argument that does not start with '/', or whose name holds a '/' (a Unix path).
     /// </summary>
     public static class Parser
     {
@@ -43,7 +43,8 @@ namespace Rsdn.CommandLine
                 string value;
                 char sign = '\0';
 
-                if (!arg.StartsWith("/", StringComparison.Ordinal))
+                int nameEnd = arg.IndexOfAny(new[] { ':', '=' });
+                if (!arg.StartsWith("/", StringComparison.Ordinal) || arg.IndexOf('/', 1, (nameEnd < 0 ? arg.Length : nameEnd) - 1) > 0)
                 {
                     if (defaultIndex < 0)
                     {

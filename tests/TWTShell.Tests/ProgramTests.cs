@@ -22,12 +22,32 @@ namespace TWTShell.Tests
         }
 
         [Fact]
-        public void Parse_BadSwitchShowsErrorsAndUsage()
+        public void Parse_DerivesSettingsAndDecodesQuotes()
         {
+            var args = Parse("/copy", "/DebugPassword:x", "/RDRCaption:a &quot;b&quot;", "/RDRParam:&quot;p", "/twtreport:r.TWTReport", "/extres:e.ini", "/install_twtlicpack:p.pack");
+            Assert.True(args.admin);
+            Assert.True(args.Debug);
+            Assert.Equal("a \"b\"", args.RDRCaption);
+            Assert.Equal("\"p", args.RDRParam);
+            Assert.Equal(Path.GetFullPath("r.TWTReport"), args.twtreport);
+            Assert.Equal(Path.GetFullPath("e.ini"), args.extres);
+            Assert.Equal(Path.GetFullPath("p.pack"), args.install_twtlicpack);
+        }
+
+        [Theory]
+        [InlineData("/nosuch:1", "nosuch")]
+        [InlineData("/moduleId:x", "moduleId")]
+        [InlineData("a.rdr|b.rdr", "Duplicate")]
+        [InlineData("/extres: ", "cmdline Parse Error")]
+        [InlineData("/install_twtlicpack: ", "cmdline Parse Error")]
+        public void Parse_BadArgumentShowsErrorAndFails(string args, string error)
+        {
+            Ui.LastText = string.Empty;
             Ui.Answer(f => f.Close());
-            Assert.False(new Program.TWTShellHost.CommandLineArguments().Parse(new[] { "/nosuch:1" }));
-            Assert.Contains("nosuch", Ui.LastText);
-            Assert.Contains("/localini:<string>", Ui.LastText);
+            Assert.False(new Program.TWTShellHost.CommandLineArguments().Parse(args.Split('|')));
+            Assert.Contains(error, Ui.LastText);
+            if (!error.StartsWith("cmdline"))
+                Assert.Contains("/localini:<string>", Ui.LastText);
         }
     }
 }

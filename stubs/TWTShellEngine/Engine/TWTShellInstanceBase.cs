@@ -25,7 +25,9 @@ namespace TWTShellEngine.Private
             m_Form.Size = new System.Drawing.Size(320, 80);
             m_Form.Controls.Add(new Label { Text = "ТВТ Shell", Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter, Font = new System.Drawing.Font("Microsoft Sans Serif", 16F) });
             m_Form.Show();
-            m_Form.Update();
+            // The form belongs to this domain's message queue, which no loop pumps: it is painted
+            // here, and removed from the screen in Dispose, by running the queue once.
+            Application.DoEvents();
         }
 
         public override object InitializeLifetimeService()
@@ -39,6 +41,7 @@ namespace TWTShellEngine.Private
             {
                 m_Form.Dispose();
                 m_Form = null;
+                Application.DoEvents();
             }
         }
     }

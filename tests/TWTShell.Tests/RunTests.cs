@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using TWTShell_EXE;
+using TWTShellDotNet51_EXE;
+using Xunit;
+
+namespace TWTShell.Tests
+{
+    public class RunTests
+    {
+        internal static Program.TWTShellHost.CommandLineArguments Parse(params string[] args)
+        {
+            var result = new Program.TWTShellHost.CommandLineArguments();
+            Assert.True(result.Parse(args));
+            return result;
+        }
+
+        /// <summary>
+        /// Runs run and gives back the texts of the first window it shows (the model runner),
+        /// closing that window.
+        /// </summary>
+        internal static string Runner(Action run)
+        {
+            string text = null;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                    if (form == null) return;
+                    timer.Stop();
+                    text = form.Text + "\n" + string.Join("\n", Ui.All(form).Select(c => c.Text));
+                    form.Close();
+                };
+                timer.Start();
+                run();
+            }
+            return text;
+        }
+
+        /// <summary>
+        /// The command lines of the shells started, read back from the log. The started shells
+        /// get no display, so they end at once; they are waited for (they name the settings file).
+        /// </summary>
+        internal static List<string> Started(TestEnv env, Action start)
+        {
+            string display = Environment.GetEnvironmentVariable("DISPLAY");
+            Environment.SetEnvironmentVariable("DISPLAY", null);
+            try { start(); }
+            finally { Environment.SetEnvironmentVariable("DISPLAY", display); }
+            for (int i = 0; i < 200 && Directory.GetDirectories("/proc").Any(d => File.Exists(d + "/cmdline") && ReadText(d + "/cmdline").Contains(env.Ini)); i++)
+                System.Threading.Thread.Sleep(50);
+            return File.ReadAllLines(env.Path_("TWTShell.log")).Where(l => l.Contains(" Run: "))
+                .Select(l => l.Substring(l.IndexOf("TWTShell_EXE.exe") + 18)).ToList();
+        }
+
+        [Theory]
+        [InlineData(new[] { "{m}|3" }, "Тормозная система автомобиля", "12", "3", "")]
+        [InlineData(new[] { "/run:{m}", "/config", "/demo" }, "Тормозная система автомобиля", "12", "", "/config /demo")]
+        [InlineData(new[] { "/module:{m}|1", "/RDRCaption:Свой", "/moduleId:5", "/appdata:r.txt", "/RDRParam:p" }, "Свой", "5", "1",
+            "/appdata:\"r.txt\" /moduleId:5 /RDRParam:\"p\" /RDRCaption:\"Свой\"")]
+        public void Launcher_RunsModuleFileWithGroupAndSwitches(string[] cmdline, string caption, string id, string group, string switches)
+        {
+            using (var env = new TestEnv())
+            {
+                string module = Path.Combine(env.Resource(), "Тормоза", "Brakes", "brakes.RDR");
+                var args = Parse(cmdline.Select(a => a.Replace("{m}", module)).ToArray());
+
+                string text = Runner(() => TWTShellDotNet51.Run_TWTShellDotNet51_EXE(args));
+
+                Assert.StartsWith(caption + " - ТВТ Shell", text);
+                Assert.Contains("Файл: " + module + "\r\nId: " + id + "\r\nГруппа: " + group + "\r\nПараметры: " + switches, text);
+            }
+        }
+
+        [Fact]
+        public void Launcher_MissingModuleFileIsReported()
+        {
+            using (var env = new TestEnv())
+            {
+                Ui.Answer(f => f.Close());
+                TWTShellDotNet51.Run_TWTShellDotNet51_EXE(Parse(env.Path_("nosuch.RDR") + "|1"));
+                Assert.Contains("не найден", Ui.LastText);
+                Assert.Contains(env.Path_("nosuch.RDR"), Ui.LastText);
+            }
+        }
+
+        [Fact]
+        public void LegacyUI_ModuleCommandLinesStartTheShellAgain()
+        {
+            using (var env = new TestEnv())
+            {
+                var ui = new CLegacyUI();
+                string module = env.Path_("m.RDR") + "|2";
+                string ini = " /localini:\"" + env.Ini + "\"";
+
+                var lines = Started(env, () =>
+                {
+                    Assert.True(ui.RunModule(module, 0));
+                    Assert.True(ui.RunModuleConfig(module, 0, true));
+                    Assert.True(ui.RunModuleFreeCmdLine("/_webatsStopIE:x", 0, true));
+                });
+
+                Assert.Equal(new[] { "\"" + module + "\"" + ini, "\"" + module + "\" /config" + ini, "/_webatsStopIE:x" + ini }, lines);
+            }
+        }
+
+        [Fact]
+        public void SelectDialog_OkRunsTheChosenModule()
+        {
+            using (var env = new TestEnv())
+            {
+                var args = Parse("/selectex:" + env.Resource());
+                Ui.Answer(f =>
+                {
+                    TreeNode node = Ui.All(f).OfType<TreeView>().SelectMany(t => Nodes(t.Nodes)).First(n => n.Text == "Стояночный тормоз");
+                    node.TreeView.SelectedNode = node;
+                    ((Button)f.AcceptButton).PerformClick();
+                });
+
+                using (var select = new frmSelect(args))
+                    Assert.Equal(DialogResult.OK, select.Display(args));
+
+                Assert.Equal(Path.Combine(env.Path_("ResA"), "Тормоза", "Parking", "parking.RDR") + "|2", args.module);
+            }
+        }
+
+        [Fact]
+        public void MainWindow_ConfigAndDocOnlyWhereGivenAndTreeScanRescans()
+        {
+            using (var env = new TestEnv())
+            {
+                string scanner = env.Write("scan.sh", "#!/bin/sh\nmkdir -p \"$1/Новая/M\" && printf '[Module]\\nName=Новый\\n' > \"$1/Новая/M/m.RDR\"\n");
+                System.Diagnostics.Process.Start("chmod", "+x \"" + scanner + "\"").WaitForExit();
+                typeof(Program.TWTShellHost).GetProperty("m_CommandLineArguments", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                    .SetValue(null, Parse("/__treescan:" + scanner));
+
+                using (var main = new frmMain(new frmMain.CExtResInfo { m_Path = env.Resource(), m_Name = "ResA" }))
+                {
+                    main.Show();
+                    Application.DoEvents();
+                    Func<string, bool[]> select = text =>
+                    {
+                        TreeNode node = Ui.All(main).OfType<TreeView>().SelectMany(t => Nodes(t.Nodes)).FirstOrDefault(n => n.Text == text);
+                        if (node == null) return null;
+                        node.TreeView.SelectedNode = node;
+                        return new[] { main.tbRun.Enabled, main.tbModuleConfig.Enabled, main.tbModuleDoc.Enabled };
+                    };
+                    Assert.Equal(new[] { true, true, false }, select("Стояночный тормоз"));
+                    Assert.Equal(new[] { true, false, true }, select("Система охлаждения"));
+
+                    typeof(frmMain).GetMethod("frmMain_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(main, new object[] { main, new KeyEventArgs(Keys.Control | Keys.F5) });
+                    for (int i = 0; i < 100 && select("Новый") == null; i++)
+                    {
+                        System.Threading.Thread.Sleep(50);
+                        Application.DoEvents();
+                    }
+                    Assert.NotNull(select("Новый"));
+                }
+            }
+        }
+
+        private static string ReadText(string file)
+        {
+            try { return File.ReadAllText(file); }
+            catch (IOException) { return string.Empty; }
+        }
+
+        internal static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                yield return node;
+                foreach (TreeNode child in Nodes(node.Nodes)) yield return child;
+            }
+        }
+    }
+}

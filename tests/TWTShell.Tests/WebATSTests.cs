@@ -1,0 +1,129 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TWTShell_EXE;
+using TWTShellDotNet51_EXE;
+using TWTShellEngine.Private;
+using TWTShellEngine.Private.WebATS;
+using Xunit;
+
+namespace TWTShell.Tests
+{
+    public class WebATSTests
+    {
+        private const string Prefix = "twtshell-webats-url2://cmd.manifest.group.ver.rev.uuid/";
+
+        /// <summary>
+        /// A WebATS resource folder; its address (file://, ending with '/') is returned.
+        /// </summary>
+        private static string WebResource(TestEnv env)
+        {
+            env.Write("Web/toc.xml", "<toc name=\"Веб\" release=\"3\" revision=\"7\" info=\"Сведения\"><group caption=\"Тормоза\">" +
+                "<module caption=\"Тормоза WebATS\" manifest=\"Mods/A/A.RDR\" id=\"21\" config=\"1\"/></group></toc>");
+            env.Write("Web/Mods/A/A.RDR", "[Module]\nName=Тормоза WebATS\nId=21\n");
+            return new Uri(env.Path_("Web")).AbsoluteUri + "/";
+        }
+
+        /// <summary>
+        /// Leaves WebATS mode, which loading a TOC or running a WebATS address enters.
+        /// </summary>
+        private static void Reset()
+        {
+            typeof(WebAtsTOC).GetProperty("Instance").SetValue(null, null);
+            TWTShellMinObject.GetTWTX().WebATS = string.Empty;
+        }
+
+        [Theory]
+        [InlineData("http://h/res", "http://h/res/")]
+        [InlineData("https://h/res/index.htm", "https://h/res/")]
+        [InlineData("file:///C:\\res\\Index.HTML", "file:///C:/res/")]
+        public void MakeRunUrl_FolderAddressWithTrailingSlash(string url, string resource)
+        {
+            Assert.Equal(Prefix + "TWTSHELL_Run/" + resource + "unknown/0/0/0/0", frmMain.MakeWebATS_TWTSHELL_Run_url(url));
+        }
+
+        [Theory]
+        [InlineData("TWTSHELL_Run/http://h/res/unknown/0/0/0/0", "TWTSHELL_Run", "http://h/res/", "unknown", "0")]
+        [InlineData("run/http://h/res//mods/a/a.rdr//mods/a/a.rdr//2/3/7/0", "run", "http://h/res/", "mods/a/a.rdr", "2")]
+        [InlineData("cfg/file:///tmp/res//abc//abc//3/1/1/0", "cfg", "file:///tmp/res/", "abc", "3")]
+        [InlineData("run/file:///tmp/res//~all/~all/0/3/7/0", "run", "file:///tmp/res/", "~all", "0")]
+        public void ParseUrl_CommandResourceManifestGroup(string url, string cmd, string resource, string manifest, string group)
+        {
+            string c, r, m, g;
+            TWTShellDotNet51.ParseWebATSUrl(Prefix + url, out c, out r, out m, out g);
+            Assert.Equal(new[] { cmd, resource, manifest, group }, new[] { c, r, m, g });
+        }
+
+        [Fact]
+        public void ParseUrl_OtherAddressIsRefused()
+        {
+            string c, r, m, g;
+            Assert.Throws<ArgumentException>(() => TWTShellDotNet51.ParseWebATSUrl("http://h/res/", out c, out r, out m, out g));
+        }
+
+        [Fact]
+        public void WebATSMode_ShowsTocAndRunBuildsUrlsOfTheResource()
+        {
+            using (var env = new TestEnv())
+            {
+                try
+                {
+                    string url = WebResource(env);
+                    WebAtsTOC toc = WebAtsTOC.Load(url);
+                    Assert.Equal(new object[] { url + "toc.xml", "Веб", 3, 7, true }, new object[] { toc.Url, toc.Name, toc.Release, toc.Revision, toc.CanShowInfo });
+
+                    typeof(Program.TWTShellHost).GetProperty("m_CommandLineArguments", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, RunTests.Parse());
+                    using (var main = new frmMain(null))
+                    {
+                        main.Show();
+                        Application.DoEvents();
+                        Assert.EndsWith(" - ресурс WebATS", main.Text);
+                        TreeNode node = Ui.All(main).OfType<TreeView>().SelectMany(t => RunTests.Nodes(t.Nodes)).First(n => n.Text == "Тормоза WebATS");
+                        node.TreeView.SelectedNode = node;
+
+                        MethodInfo run = typeof(frmMain).GetMethod("WebATS_TWTSHELL_Run", BindingFlags.NonPublic | BindingFlags.Instance);
+                        Type cmd = run.GetParameters()[0].ParameterType;
+                        var lines = RunTests.Started(env, () =>
+                        {
+                            run.Invoke(main, new[] { Enum.ToObject(cmd, 0), null, null, null });
+                            run.Invoke(main, new[] { Enum.ToObject(cmd, 1), null, null, null });
+                            run.Invoke(main, new[] { Enum.ToObject(cmd, 0), "~all", null, null });
+                        });
+
+                        Assert.Equal(new[] {
+                            "/webats:\"" + Prefix + "run/" + url + "/mods/a/a.rdr//mods/a/a.rdr//1/3/7/0\" /localini:\"" + env.Ini + "\"",
+                            "/webats:\"" + Prefix + "cfg/" + url + "/mods/a/a.rdr//mods/a/a.rdr//1/3/7/0\" /localini:\"" + env.Ini + "\"",
+                            "/webats:\"" + Prefix + "run/" + url + "/~all/~all/0/3/7/0\" /localini:\"" + env.Ini + "\"" }, lines);
+                    }
+                }
+                finally
+                {
+                    Reset();
+                }
+            }
+        }
+
+        [Fact]
+        public void TwtWebAtsRun_FetchesTheManifestAndRunsIt()
+        {
+            using (var env = new TestEnv())
+            {
+                try
+                {
+                    string url = WebResource(env);
+                    string file = env.Write("go.url", "[InternetShortcut]\nURL=" + Prefix + "run/" + url + "/mods/a/a.rdr//mods/a/a.rdr//1/3/7/0\n");
+
+                    string text = RunTests.Runner(() => TWTShellDotNet51.Run_TWTShellDotNet51_EXE(RunTests.Parse("/twtwebatsrun:" + file)));
+
+                    Assert.StartsWith("Тормоза WebATS - ТВТ Shell", text);
+                    Assert.Contains("A.RDR\r\nId: 21\r\nГруппа: 1\r\n", text);
+                }
+                finally
+                {
+                    Reset();
+                }
+            }
+        }
+    }
+}

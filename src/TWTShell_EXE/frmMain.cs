@@ -1192,7 +1192,7 @@ namespace TWTShell_EXE
 					DoNext();
 					break;
 				case ViewMode_t.Modules:
-					if (tbTxtFind.Selected)
+					if (tbTxtFind.Focused)
 					{
 						tbDoFind_ButtonClick(sender, e);
 					}
@@ -1214,7 +1214,7 @@ namespace TWTShell_EXE
 			switch (m_ViewMode)
 			{
 				case ViewMode_t.Modules:
-					if (tbTxtFind.Selected)
+					if (tbTxtFind.Focused)
 					{
 						viewModules.Focus();
 					}
@@ -1545,6 +1545,21 @@ namespace TWTShell_EXE
 				"open", "twtch://local/twtshell/SYSTEM/TWTSHELL_EXE/ModFind/index.htm", String.Empty, String.Empty, 1, String.Empty);
 		}
 
+		/// <summary>
+		/// Mono hands Enter and Esc in the search box to the box, not to the form's buttons.
+		/// </summary>
+		private void tbTxtFind_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Enter)
+			{
+				btnOk_Click(sender, e);
+			}
+			else if (e.KeyCode == Keys.Escape)
+			{
+				btnCancel_Click(sender, e);
+			}
+		}
+
 		private void tbTxtFind_TextChanged(object sender, EventArgs e)
 		{
 			UpdateModFindUI();
@@ -1585,6 +1600,8 @@ namespace TWTShell_EXE
 				}
 				
 				tbTxtFind.Width = w;
+				// Mono sizes the hosted text box by its minimum width only.
+				tbTxtFind.TextBox.MinimumSize = new System.Drawing.Size(Math.Max(w, 0), 0);
 			}
 			finally
 			{
@@ -2988,6 +3005,7 @@ namespace TWTShell_EXE
 			this.tbTxtFind.Overflow = System.Windows.Forms.ToolStripItemOverflow.Never;
 			this.tbTxtFind.Size = new System.Drawing.Size(250, 25);
 			this.tbTxtFind.TextChanged += new System.EventHandler(this.tbTxtFind_TextChanged);
+			this.tbTxtFind.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbTxtFind_KeyDown);
 			// 
 			// tbDoFind
 			// 

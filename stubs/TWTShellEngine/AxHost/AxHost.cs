@@ -141,9 +141,13 @@ public class AxHost : Control, ISupportInitialize
         ForwardKeys(m_Ocx);
     }
 
+    /// <summary>
+    /// A key is handed on once its own message is done: a handler may open a modal window, and
+    /// Mono reads the modifier keys live, so the menu shortcuts would else take Shift+F2 for F2.
+    /// </summary>
     private void ForwardKeys(Control control)
     {
-        control.PreviewKeyDown += delegate(object sender, PreviewKeyDownEventArgs e) { OnPreviewKeyDown(e); };
+        control.PreviewKeyDown += delegate(object sender, PreviewKeyDownEventArgs e) { BeginInvoke(new MethodInvoker(delegate { OnPreviewKeyDown(e); })); };
         control.ControlAdded += delegate(object sender, ControlEventArgs e) { ForwardKeys(e.Control); };
         foreach (Control child in control.Controls)
             ForwardKeys(child);

@@ -43,9 +43,15 @@ namespace TWTShellEngine.Private.TWTSHELM
     {
         private static readonly List<InfoRes> m_External = new List<InfoRes>();
 
+        /// <summary>
+        /// The external resource added last; the resource tree selects it on its next scan.
+        /// </summary>
+        internal static string NewExternal;
+
         internal static void AddExternal(string path, string name)
         {
             m_External.Add(new InfoRes { Name = name, Path = path });
+            NewExternal = name;
         }
 
         internal static List<InfoRes> Load()

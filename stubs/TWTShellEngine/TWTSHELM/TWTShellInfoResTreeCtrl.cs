@@ -58,6 +58,10 @@ namespace TWTShellEngine.Private.TWTSHELM
         /// </summary>
         public void Scan(ref string lastSelection)
         {
+            // Clearing the nodes moves the selection, and the events it raises may change the
+            // caller's variable behind lastSelection, so the wanted name is read first.
+            string wanted = InfoResList.NewExternal ?? lastSelection;
+            InfoResList.NewExternal = null;
             m_Tree.BeginUpdate();
             m_Tree.Nodes.Clear();
             TreeNode select = null;
@@ -67,7 +71,7 @@ namespace TWTShellEngine.Private.TWTSHELM
                 node.Tag = res;
                 if (!res.Exists)
                     node.ForeColor = System.Drawing.SystemColors.GrayText;
-                if (select == null || res.Name == lastSelection)
+                if (select == null || res.Name == wanted)
                     select = node;
             }
             m_Tree.EndUpdate();

@@ -15,6 +15,17 @@ namespace TWTShellEngine.Private.TWTSHELM
             HideSelection = false;
         }
 
+        /// <summary>
+        /// After a modal window Mono may still count the tree as focused and then ignore its
+        /// Focus(), so keys go nowhere; focusing the host first makes a click take the focus.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (!Focused && Parent != null)
+                Parent.Focus();
+            base.OnMouseDown(e);
+        }
+
         protected override bool ProcessKeyMessage(ref Message m)
         {
             return ProcessKeyEventArgs(ref m);

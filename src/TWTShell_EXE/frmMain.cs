@@ -1192,7 +1192,7 @@ namespace TWTShell_EXE
 					DoNext();
 					break;
 				case ViewMode_t.Modules:
-					if (tbTxtFind.Focused)
+					if (tbTxtFind.Selected)
 					{
 						tbDoFind_ButtonClick(sender, e);
 					}
@@ -1214,7 +1214,7 @@ namespace TWTShell_EXE
 			switch (m_ViewMode)
 			{
 				case ViewMode_t.Modules:
-					if (tbTxtFind.Focused)
+					if (tbTxtFind.Selected)
 					{
 						viewModules.Focus();
 					}
@@ -1546,17 +1546,18 @@ namespace TWTShell_EXE
 		}
 
 		/// <summary>
-		/// Mono hands Enter and Esc in the search box to the box, not to the form's buttons.
+		/// Mono keeps Enter and Esc in the search box instead of handing them to the form's OK and
+		/// Cancel buttons: Enter searches and Esc returns to the module list, as those buttons do.
 		/// </summary>
 		private void tbTxtFind_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Enter)
 			{
-				btnOk_Click(sender, e);
+				tbDoFind_ButtonClick(sender, e);
 			}
 			else if (e.KeyCode == Keys.Escape)
 			{
-				btnCancel_Click(sender, e);
+				viewModules.Focus();
 			}
 		}
 

@@ -95,6 +95,13 @@ namespace TWTShell.Tests
                             "/webats:\"" + Prefix + "run/" + url + "/mods/a/a.rdr//mods/a/a.rdr//1/3/7/0\" /localini:\"" + env.Ini + "\"",
                             "/webats:\"" + Prefix + "cfg/" + url + "/mods/a/a.rdr//mods/a/a.rdr//1/3/7/0\" /localini:\"" + env.Ini + "\"",
                             "/webats:\"" + Prefix + "run/" + url + "/~all/~all/0/3/7/0\" /localini:\"" + env.Ini + "\"" }, lines);
+
+                        AdminTests.Chain(AdminTests.Close);
+                        AdminTests.Click(main, "lnkWebAts_Info_Click");
+                        Assert.Contains("Сведения", Ui.LastText);
+                        AdminTests.Chain(AdminTests.Click("Добавить в список ресурсов..."), AdminTests.Click("Yes"));
+                        AdminTests.Click(main, "mnuWebATS_address_Click");
+                        Assert.Contains("Веб=" + url, System.IO.File.ReadAllText(env.Ini));
                     }
                 }
                 finally

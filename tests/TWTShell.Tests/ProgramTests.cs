@@ -6,17 +6,10 @@ namespace TWTShell.Tests
 {
     public class ProgramTests
     {
-        private static Program.TWTShellHost.CommandLineArguments Parse(params string[] args)
-        {
-            var result = new Program.TWTShellHost.CommandLineArguments();
-            Assert.True(result.Parse(args));
-            return result;
-        }
-
         [Fact]
         public void Parse_RunOverridesModuleAndPathsBecomeAbsolute()
         {
-            var args = Parse("a.rdr", "/run:b.rdr");
+            var args = RunTests.Parse("a.rdr", "/run:b.rdr");
             Assert.Equal(Path.GetFullPath("b.rdr"), args.module);
             Assert.Equal(string.Empty, args.run);
         }
@@ -24,7 +17,7 @@ namespace TWTShell.Tests
         [Fact]
         public void Parse_DerivesSettingsAndDecodesQuotes()
         {
-            var args = Parse("/copy", "/DebugPassword:x", "/RDRCaption:a &quot;b&quot;", "/RDRParam:&quot;p", "/twtreport:r.TWTReport", "/extres:e.ini", "/install_twtlicpack:p.pack");
+            var args = RunTests.Parse("/copy", "/DebugPassword:x", "/RDRCaption:a &quot;b&quot;", "/RDRParam:&quot;p", "/twtreport:r.TWTReport", "/extres:e.ini", "/install_twtlicpack:p.pack");
             Assert.True(args.admin);
             Assert.True(args.Debug);
             Assert.Equal("a \"b\"", args.RDRCaption);

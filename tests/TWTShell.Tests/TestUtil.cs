@@ -102,9 +102,5 @@ namespace TWTShell.Tests
             All(f).OfType<TextBox>().First().Text = text;
             ((Button)f.AcceptButton).PerformClick();
         });
-
-        public static void Accept() => Answer(f => ((Button)f.AcceptButton).PerformClick());
-
-        public static void Cancel() => Answer(f => ((Button)f.CancelButton).PerformClick());
     }
 }

@@ -54,9 +54,7 @@ namespace TWTShell.Tests
         /// </summary>
         internal static void Args(params string[] args)
         {
-            var result = new Program.TWTShellHost.CommandLineArguments();
-            Assert.True(result.Parse(args));
-            typeof(Program.TWTShellHost).GetProperty("m_CommandLineArguments", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, result);
+            typeof(Program.TWTShellHost).GetProperty("m_CommandLineArguments", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, RunTests.Parse(args));
         }
 
         [Theory]

@@ -59,7 +59,7 @@ namespace TWTShell.Tests
             using (frmMain form = new frmMain(null))
             {
                 ToolStripItem key = Field<ToolStripItem>(form, "tsKey");
-                Ui.Type("keyserver:475");
+                Ui.Answer(AdminTests.Type("keyserver:475"));
                 Call(form, "mnuKeyParams_Click");
                 Assert.Contains("Server=keyserver:475", File.ReadAllText(env.Ini));
                 Assert.Equal("не найден", key.Text);
@@ -75,7 +75,7 @@ namespace TWTShell.Tests
             using (frmMain form = new frmMain(null))
             {
                 string folder = env.Path_("Пароли");
-                Ui.Type(folder);
+                Ui.Answer(AdminTests.Type(folder));
                 Call(form, "mnuKeyPasswords_Click");
                 Assert.Contains("PassFolder=" + folder, File.ReadAllText(env.Ini));
                 Assert.True(Directory.Exists(folder));

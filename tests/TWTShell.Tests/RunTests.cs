@@ -135,8 +135,7 @@ namespace TWTShell.Tests
             {
                 string scanner = env.Write("scan.sh", "#!/bin/sh\nmkdir -p \"$1/Новая/M\" && printf '[Module]\\nName=Новый\\n' > \"$1/Новая/M/m.RDR\"\n");
                 System.Diagnostics.Process.Start("chmod", "+x \"" + scanner + "\"").WaitForExit();
-                typeof(Program.TWTShellHost).GetProperty("m_CommandLineArguments", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-                    .SetValue(null, Parse("/__treescan:" + scanner));
+                AdminTests.Args("/__treescan:" + scanner);
 
                 using (var main = new frmMain(new frmMain.CExtResInfo { m_Path = env.Resource(), m_Name = "ResA" }))
                 {

@@ -93,14 +93,5 @@ namespace TWTShell.Tests
                 foreach (Control d in All(c)) yield return d;
             }
         }
-
-        /// <summary>
-        /// Types text into the dialog's first text box and presses its accept button.
-        /// </summary>
-        public static void Type(string text) => Answer(f =>
-        {
-            All(f).OfType<TextBox>().First().Text = text;
-            ((Button)f.AcceptButton).PerformClick();
-        });
     }
 }

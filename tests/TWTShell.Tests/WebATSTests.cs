@@ -73,7 +73,7 @@ namespace TWTShell.Tests
                     WebAtsTOC toc = WebAtsTOC.Load(url);
                     Assert.Equal(new object[] { url + "toc.xml", "Веб", 3, 7, true }, new object[] { toc.Url, toc.Name, toc.Release, toc.Revision, toc.CanShowInfo });
 
-                    typeof(Program.TWTShellHost).GetProperty("m_CommandLineArguments", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, RunTests.Parse());
+                    AdminTests.Args();
                     using (var main = new frmMain(null))
                     {
                         main.Show();

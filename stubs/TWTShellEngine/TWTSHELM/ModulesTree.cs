@@ -133,7 +133,7 @@ namespace TWTShellEngine.Private.TWTSHELM
         {
             foreach (string file in Sorted(Directory.GetFiles(dir)))
                 if (IsModuleFile(file))
-                    Add(ReadModule(file, file.Substring(root.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '\\'), group));
+                    Add(ReadModule(file, Relative(root, file), group));
         }
 
         private void ScanGroups(string dir, string root, int group, ref int groups)
@@ -146,13 +146,21 @@ namespace TWTShellEngine.Private.TWTSHELM
                     continue;
                 }
                 ModuleItem item = new ModuleItem { Caption = Path.GetFileName(sub), IsGroup = true, Group = ++groups };
-                item.RelPath = sub.Substring(root.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '\\') + "\\";
+                item.RelPath = Relative(root, sub) + "\\";
                 item.ScanGroups(sub, root, item.Group, ref groups);
                 if (item.Children.Count > 0)
                     Add(item);
                 else
                     groups--;
             }
+        }
+
+        /// <summary>
+        /// path relative to the resource folder root, '\' separated.
+        /// </summary>
+        private static string Relative(string root, string path)
+        {
+            return path.Substring(root.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '\\');
         }
 
         private static string[] Sorted(string[] names)

@@ -94,7 +94,11 @@ namespace TWTShellLib
         /// </summary>
         public bool AtsCopy()
         {
-            List<KeyValuePair<string, string>> list = InfoResList.Saved().FindAll(p => new InfoRes { Path = p.Value }.Exists && !new InfoRes { Path = p.Value }.IsUrl);
+            List<KeyValuePair<string, string>> list = InfoResList.Saved().FindAll(p =>
+            {
+                InfoRes res = new InfoRes { Path = p.Value };
+                return res.Exists && !res.IsUrl;
+            });
             using (Form form = new Form { Text = "Копирование модулей ТВТ Shell", ClientSize = new Size(460, 140), FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterScreen, MinimizeBox = false, MaximizeBox = false })
             {
                 ComboBox resources = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(12, 28), Width = 436 };

@@ -4,8 +4,8 @@ using TWTShellEngine.TWTMsgBox.AdminPassword;
 namespace TWTShell_EXE
 {
 	/// <summary>
-	/// The program's adapter to the legacy shell. It keeps the program-side state (admin mode and
-	/// the show-names flag) and forwards every call to the legacy shell object.
+	/// The program's adapter to the legacy shell. It keeps the program-side admin mode and forwards
+	/// every call to the legacy shell object.
 	/// </summary>
 	internal class CLegacyUI
 	{
@@ -19,13 +19,13 @@ namespace TWTShell_EXE
 
 		private readonly TWTShellLib.TWTShellLegacy m_Legacy = new TWTShellLib.TWTShellLegacy();
 
-		private bool m_ShowModNames;
-
 		public bool GlobalAdminMode { get; set; }
 
+		/// <summary>
+		/// Nothing on this side reads the flag.
+		/// </summary>
 		public void SetShowModNamesFlag(bool show)
 		{
-			m_ShowModNames = show;
 		}
 
 		/// <summary>

@@ -5,6 +5,7 @@ using TWTShellEngine.DB;
 using TWTShellEngine.Private;
 using TWTShellEngine.Private.WebATS;
 using TWTShellEngine.Private.DB;
+using TWTMsgBox = TWTShellEngine.TWTMsgBox.AdminPassword;
 
 namespace TWTShell_EXE
 {
@@ -42,7 +43,7 @@ namespace TWTShell_EXE
             // the menu is ever made visible.
             if
                 (Program.TWTShellHost.m_LegacyUI.CheckPasswordEx(
-                            TWTShellEngine.TWTMsgBox.AdminPassword.AdminPassword.AskPasswordFlags.None,
+                            TWTMsgBox.AdminPassword.AskPasswordFlags.None,
                             @"twtch://local/TWTSHELL\SYSTEM\QueryPassword\Admin\RunAdmin.htm",
                             this.Handle)
                             == false)

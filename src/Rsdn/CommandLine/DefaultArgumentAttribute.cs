@@ -10,9 +10,6 @@ namespace Rsdn.CommandLine
     {
         public DefaultArgumentAttribute(ArgumentType type)
         {
-            Type = type;
         }
-
-        public ArgumentType Type { get; private set; }
     }
 }

@@ -9,7 +9,8 @@ namespace Rsdn.CommandLine
     /// Fills the public instance fields of an object from command line arguments. Each field is a
     /// switch named like the field (case-insensitive): /name:value or /name=value for strings and
     /// numbers, /name, /name+ or /name- for bools. The field marked with DefaultArgument takes the
-    /// argument that does not start with '/', or whose name holds a '/' (a Unix path).
+    /// argument that does not start with '/', or whose name holds a '/' (a Unix path). Every
+    /// argument may be given once.
     /// </summary>
     public static class Parser
     {
@@ -19,89 +20,67 @@ namespace Rsdn.CommandLine
         /// </summary>
         public static bool ParseArguments(string[] args, object destination, ErrorReporter reporter)
         {
-            if (destination == null)
-                throw new ArgumentNullException("destination");
-
-            FieldInfo[] fields = GetFields(destination.GetType());
-            int defaultIndex = Array.FindIndex(fields, f => GetDefaultAttribute(f) != null);
-            ArgumentType defaultType = defaultIndex >= 0 ? GetDefaultAttribute(fields[defaultIndex]).Type : ArgumentType.AtMostOnce;
+            FieldInfo[] fields = destination.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance);
             bool[] seen = new bool[fields.Length];
-            int errors = 0;
-            ErrorReporter report = message =>
+            bool ok = true;
+
+            foreach (string arg in args)
             {
-                errors++;
-                if (reporter != null)
-                    reporter(message);
-            };
-
-            foreach (string arg in args ?? new string[0])
-            {
-                if (arg == null)
-                    continue;
-
-                int index;
-                string value;
-                char sign = '\0';
-
-                int nameEnd = arg.IndexOfAny(new[] { ':', '=' });
-                if (!arg.StartsWith("/", StringComparison.Ordinal) || arg.IndexOf('/', 1, (nameEnd < 0 ? arg.Length : nameEnd) - 1) > 0)
+                string error = ParseArgument(arg, fields, seen, destination);
+                if (error != null)
                 {
-                    if (defaultIndex < 0)
-                    {
-                        report(string.Format("Unexpected unnamed argument '{0}'", arg));
-                        continue;
-                    }
-                    index = defaultIndex;
-                    value = arg;
+                    reporter(error);
+                    ok = false;
                 }
-                else
-                {
-                    string name = arg.Substring(1);
-                    int split = name.IndexOfAny(new[] { ':', '=' });
-                    value = null;
-                    if (split >= 0)
-                    {
-                        value = name.Substring(split + 1);
-                        name = name.Substring(0, split);
-                    }
-                    else if (name.EndsWith("+", StringComparison.Ordinal) || name.EndsWith("-", StringComparison.Ordinal))
-                    {
-                        sign = name[name.Length - 1];
-                        name = name.Substring(0, name.Length - 1);
-                    }
-
-                    index = Array.FindIndex(fields, f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase));
-                    if (index < 0)
-                    {
-                        report(string.Format("Unknown argument '{0}'", arg));
-                        continue;
-                    }
-                }
-
-                FieldInfo field = fields[index];
-                ArgumentType type = index == defaultIndex ? defaultType : ArgumentType.AtMostOnce;
-                if (seen[index] && (type & ArgumentType.Multiple) == 0)
-                {
-                    report(string.Format("Duplicate argument '{0}': {1} may be given only once", arg, Syntax(field, index == defaultIndex)));
-                    continue;
-                }
-                seen[index] = true;
-
-                object result;
-                if (!TryConvert(field.FieldType, value, sign, out result))
-                {
-                    report(string.Format("{0} value for argument '{1}', expected {2}",
-                        value == null && field.FieldType != typeof(bool) ? "Missing" : "Invalid",
-                        arg, Syntax(field, index == defaultIndex)));
-                    continue;
-                }
-                field.SetValue(destination, result);
             }
 
-            if (defaultIndex >= 0 && !seen[defaultIndex] && (defaultType & ArgumentType.Required) != 0)
-                report(string.Format("Missing required argument {0}", Syntax(fields[defaultIndex], true)));
+            return ok;
+        }
 
-            return errors == 0;
+        /// <summary>
+        /// Sets the field arg names; returns the error message, or null.
+        /// </summary>
+        private static string ParseArgument(string arg, FieldInfo[] fields, bool[] seen, object destination)
+        {
+            int nameEnd = arg.IndexOfAny(new char[] { ':', '=' });
+            if (nameEnd < 0)
+                nameEnd = arg.Length;
+            string name = null;
+            string value = arg;
+            char sign = '\0';
+
+            if (arg.StartsWith("/", StringComparison.Ordinal) && arg.IndexOf('/', 1, nameEnd - 1) < 0)
+            {
+                name = arg.Substring(1, nameEnd - 1);
+                value = nameEnd < arg.Length ? arg.Substring(nameEnd + 1) : null;
+                if (value == null && (name.EndsWith("+", StringComparison.Ordinal) || name.EndsWith("-", StringComparison.Ordinal)))
+                {
+                    sign = name[name.Length - 1];
+                    name = name.Substring(0, name.Length - 1);
+                }
+            }
+
+            int index = -1;
+            for (int i = 0; i < fields.Length; i++)
+            {
+                if (name == null ? IsDefault(fields[i]) : string.Equals(fields[i].Name, name, StringComparison.OrdinalIgnoreCase))
+                    index = i;
+            }
+            if (index < 0)
+                return string.Format("Unknown argument '{0}'", arg);
+
+            FieldInfo field = fields[index];
+            if (seen[index])
+                return string.Format("Duplicate argument '{0}': {1} may be given only once", arg, Syntax(field));
+            seen[index] = true;
+
+            object result;
+            if (!TryConvert(field.FieldType, value, sign, out result))
+                return string.Format("{0} value for argument '{1}', expected {2}",
+                    value == null && field.FieldType != typeof(bool) ? "Missing" : "Invalid",
+                    arg, Syntax(field));
+            field.SetValue(destination, result);
+            return null;
         }
 
         /// <summary>
@@ -111,47 +90,32 @@ namespace Rsdn.CommandLine
         public static string ArgumentsUsage(Type argumentType)
         {
             List<string> lines = new List<string>();
-            foreach (FieldInfo field in GetFields(argumentType))
-                lines.Add(Syntax(field, GetDefaultAttribute(field) != null));
+            foreach (FieldInfo field in argumentType.GetFields(BindingFlags.Public | BindingFlags.Instance))
+                lines.Add(Syntax(field));
             return string.Join(Environment.NewLine, lines.ToArray());
         }
 
-        private static FieldInfo[] GetFields(Type type)
+        private static bool IsDefault(FieldInfo field)
         {
-            FieldInfo[] fields = Array.FindAll(type.GetFields(BindingFlags.Public | BindingFlags.Instance), f => !f.IsInitOnly);
-            Array.Sort(fields, (a, b) => a.MetadataToken.CompareTo(b.MetadataToken));
-            return fields;
+            return Attribute.IsDefined(field, typeof(DefaultArgumentAttribute));
         }
 
-        private static DefaultArgumentAttribute GetDefaultAttribute(FieldInfo field)
+        private static string Syntax(FieldInfo field)
         {
-            return (DefaultArgumentAttribute)Attribute.GetCustomAttribute(field, typeof(DefaultArgumentAttribute));
-        }
-
-        private static string Syntax(FieldInfo field, bool isDefault)
-        {
-            if (isDefault)
+            if (IsDefault(field))
                 return "<" + field.Name + ">";
             if (field.FieldType == typeof(bool))
                 return "/" + field.Name + "[+|-]";
-            return "/" + field.Name + ":<" + TypeName(field.FieldType) + ">";
-        }
-
-        private static string TypeName(Type type)
-        {
-            if (type == typeof(string))
-                return "string";
-            if (type == typeof(int))
-                return "int";
-            return type.Name;
+            return "/" + field.Name + ":<" + (field.FieldType == typeof(int) ? "int" : "string") + ">";
         }
 
         /// <summary>
-        /// value is null when no ':' or '=' was given; sign is '+', '-' or '\0'.
+        /// type is bool, string or int. value is null when no ':' or '=' was given; sign is '+',
+        /// '-' or '\0'.
         /// </summary>
         private static bool TryConvert(Type type, string value, char sign, out object result)
         {
-            result = null;
+            result = value;
             if (type == typeof(bool))
             {
                 bool flag = sign != '-';
@@ -160,30 +124,16 @@ namespace Rsdn.CommandLine
                 result = flag;
                 return true;
             }
-            if (value == null || sign != '\0')
+            if (value == null)
                 return false;
             if (type == typeof(string))
-            {
-                result = value;
                 return true;
-            }
-            if (type == typeof(int))
-            {
-                int number;
-                if (!int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
-                    return false;
-                result = number;
-                return true;
-            }
-            try
-            {
-                result = type.IsEnum ? Enum.Parse(type, value, true) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
-                return true;
-            }
-            catch (Exception)
-            {
+
+            int number;
+            if (!int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
                 return false;
-            }
+            result = number;
+            return true;
         }
     }
 }

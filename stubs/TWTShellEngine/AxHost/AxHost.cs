@@ -15,10 +15,7 @@ public class AxHost : Control, ISupportInitialize
     {
         public ClsidAttribute(string clsid)
         {
-            Value = clsid;
         }
-
-        public string Value { get; private set; }
     }
 
     /// <summary>

@@ -12,24 +12,37 @@ namespace TWTShellEngine.Private
             return Control.FromHandle(new IntPtr(hwnd));
         }
 
-        private static Form NewDialog(string title, int width, int height)
+        /// <summary>
+        /// Makes form a dialog centred on its owner; a fixed-size one unless sizable.
+        /// </summary>
+        internal static Form NewDialog(Form form, string title, int width, int height, bool sizable)
         {
-            return new Form
-            {
-                Text = title,
-                FormBorderStyle = FormBorderStyle.Sizable,
-                StartPosition = FormStartPosition.CenterParent,
-                MinimizeBox = false,
-                ShowInTaskbar = false,
-                ClientSize = new Size(width, height)
-            };
+            form.Text = title;
+            form.FormBorderStyle = sizable ? FormBorderStyle.Sizable : FormBorderStyle.FixedDialog;
+            form.StartPosition = FormStartPosition.CenterParent;
+            form.MinimizeBox = false;
+            form.MaximizeBox = sizable;
+            form.ShowInTaskbar = false;
+            form.ClientSize = new Size(width, height);
+            return form;
         }
 
-        private static Button AddButton(Form form, string text, DialogResult result, int right)
+        internal static Button AddButton(Form form, string text, DialogResult result, int right)
         {
             Button button = new Button { Text = text, DialogResult = result, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             button.Location = new Point(form.ClientSize.Width - right, form.ClientSize.Height - 35);
             form.Controls.Add(button);
+            return button;
+        }
+
+        /// <summary>
+        /// Adds the ok button and Отмена, which Esc presses, at the bottom right; returns the ok
+        /// button.
+        /// </summary>
+        internal static Button AddOkCancel(Form form, string ok)
+        {
+            Button button = AddButton(form, ok, DialogResult.OK, 174);
+            form.CancelButton = AddButton(form, "Отмена", DialogResult.Cancel, 87);
             return button;
         }
 
@@ -39,9 +52,8 @@ namespace TWTShellEngine.Private
         /// </summary>
         internal static string InputBox(IWin32Window owner, string title, string prompt, string value, bool browse)
         {
-            using (Form form = NewDialog(title, 460, 110))
+            using (Form form = NewDialog(new Form(), title, 460, 110, false))
             {
-                form.FormBorderStyle = FormBorderStyle.FixedDialog;
                 form.Controls.Add(new Label { Text = prompt, Location = new Point(12, 10), Size = new Size(436, 18) });
                 TextBox text = new TextBox { Text = value, Location = new Point(12, 32), Width = browse ? 400 : 436 };
                 form.Controls.Add(text);
@@ -56,8 +68,7 @@ namespace TWTShellEngine.Private
                     };
                     form.Controls.Add(pick);
                 }
-                form.AcceptButton = AddButton(form, "OK", DialogResult.OK, 174);
-                form.CancelButton = AddButton(form, "Отмена", DialogResult.Cancel, 87);
+                form.AcceptButton = AddOkCancel(form, "OK");
                 return form.ShowDialog(owner) == DialogResult.OK ? text.Text.Trim() : null;
             }
         }
@@ -67,7 +78,7 @@ namespace TWTShellEngine.Private
         /// </summary>
         internal static string ShowText(IWin32Window owner, string title, string text, bool editable)
         {
-            using (Form form = NewDialog(title, 600, 400))
+            using (Form form = NewDialog(new Form(), title, 600, 400, true))
             {
                 TextBox box = new TextBox
                 {
@@ -83,10 +94,7 @@ namespace TWTShellEngine.Private
                 };
                 form.Controls.Add(box);
                 if (editable)
-                {
-                    AddButton(form, "OK", DialogResult.OK, 174);
-                    form.CancelButton = AddButton(form, "Отмена", DialogResult.Cancel, 87);
-                }
+                    AddOkCancel(form, "OK");
                 else
                     form.CancelButton = form.AcceptButton = AddButton(form, "Закрыть", DialogResult.Cancel, 87);
                 return form.ShowDialog(owner) == DialogResult.OK ? box.Text : null;

@@ -9,26 +9,20 @@ namespace TWTShellEngine.Private
     {
         public frm3DSet()
         {
-            Text = "Настройки 3D";
-            ClientSize = new Size(320, 110);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = MaximizeBox = ShowInTaskbar = false;
+            Dialogs.NewDialog(this, "Настройки 3D", 320, 110, false);
             string file = TWTShell_LocalIni.TWTShell_LocalIni_Get();
             CheckBox hardware = new CheckBox { Text = "Аппаратное ускорение", Location = new Point(12, 10), Width = 296,
                 Checked = TWTShellMinObject.StringToBool(IniFile.Read(file, "3D", "Hardware", "1"), true) };
             CheckBox antialias = new CheckBox { Text = "Сглаживание", Location = new Point(12, 36), Width = 296,
                 Checked = TWTShellMinObject.StringToBool(IniFile.Read(file, "3D", "Antialiasing", "0"), false) };
-            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(152, 75) };
-            Button cancel = new Button { Text = "Отмена", DialogResult = DialogResult.Cancel, Location = new Point(233, 75) };
+            Controls.AddRange(new Control[] { hardware, antialias });
+            Button ok = Dialogs.AddOkCancel(this, "OK");
             ok.Click += delegate
             {
                 IniFile.Write(file, "3D", "Hardware", hardware.Checked ? "1" : "0");
                 IniFile.Write(file, "3D", "Antialiasing", antialias.Checked ? "1" : "0");
             };
-            Controls.AddRange(new Control[] { hardware, antialias, ok, cancel });
             AcceptButton = ok;
-            CancelButton = cancel;
         }
     }
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using TWTShellEngine.Private;
 
 namespace TWTShellEngine.TWTMsgBox.AdminPassword
 {
@@ -17,11 +18,7 @@ namespace TWTShellEngine.TWTMsgBox.AdminPassword
 
         public AdminPassword(string prompt, string helpUrl)
         {
-            Text = "Пароль администратора";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            ClientSize = new Size(340, 130);
+            Dialogs.NewDialog(this, "Пароль администратора", 340, 130, false);
 
             Controls.Add(new Label { Text = prompt, Location = new Point(12, 12), Size = new Size(316, 20) });
             m_Text.UseSystemPasswordChar = true;
@@ -36,12 +33,7 @@ namespace TWTShellEngine.TWTMsgBox.AdminPassword
                 Controls.Add(help);
             }
 
-            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(172, 96) };
-            Button cancel = new Button { Text = "Отмена", DialogResult = DialogResult.Cancel, Location = new Point(253, 96) };
-            Controls.Add(ok);
-            Controls.Add(cancel);
-            AcceptButton = ok;
-            CancelButton = cancel;
+            AcceptButton = Dialogs.AddOkCancel(this, "OK");
         }
 
         public string Password

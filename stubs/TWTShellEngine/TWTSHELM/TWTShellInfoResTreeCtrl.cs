@@ -32,9 +32,6 @@ namespace TWTShellEngine.Private.TWTSHELM
             m_Sinks.Remove((__TWTShellInfoResTreeCtrl)sink);
         }
 
-        /// <summary>
-        /// When set, resources whose folder is missing can be opened too.
-        /// </summary>
         public bool EnableWrongFolders { get; set; }
 
         public bool OkEnabled
@@ -91,7 +88,7 @@ namespace TWTShellEngine.Private.TWTSHELM
                 sink.LastSelectionChanged(ref selection);
                 sink.SetStatusText(ref text);
             }
-            OkEnabled = res != null && (res.Exists || EnableWrongFolders);
+            OkEnabled = res != null && res.Exists;
         }
 
         public object CheckCurrentInfoRes()

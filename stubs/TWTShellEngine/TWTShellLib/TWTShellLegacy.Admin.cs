@@ -63,9 +63,9 @@ namespace TWTShellLib
         public void InfoRes(int hwnd)
         {
             List<KeyValuePair<string, string>> list = InfoResList.Saved();
-            using (Form form = new Form { Text = "Информационные ресурсы", ClientSize = new Size(520, 300), StartPosition = FormStartPosition.CenterParent, ShowInTaskbar = false, MinimizeBox = false })
+            using (Form form = Dialogs.NewDialog(new Form(), "Информационные ресурсы", 520, 300, true))
             {
-                ListBox box = new ListBox { Location = new Point(8, 8), Size = new Size(400, 284), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
+                ListBox box = new ListBox { Location = new Point(8, 8), Size = new Size(400, 250), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
                 Action fill = delegate
                 {
                     box.Items.Clear();
@@ -75,8 +75,6 @@ namespace TWTShellLib
                 fill();
                 Button add = new Button { Text = "Добавить...", Location = new Point(416, 8), Width = 96, Anchor = AnchorStyles.Top | AnchorStyles.Right };
                 Button remove = new Button { Text = "Удалить", Location = new Point(416, 38), Width = 96, Anchor = AnchorStyles.Top | AnchorStyles.Right };
-                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(416, 232), Width = 96, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-                Button cancel = new Button { Text = "Отмена", DialogResult = DialogResult.Cancel, Location = new Point(416, 262), Width = 96, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
                 add.Click += delegate
                 {
                     string path = Dialogs.InputBox(form, "Добавить ресурс", "Папка ресурса или адрес WebATS:", string.Empty, true);
@@ -97,8 +95,8 @@ namespace TWTShellLib
                         fill();
                     }
                 };
-                form.Controls.AddRange(new Control[] { box, add, remove, ok, cancel });
-                form.CancelButton = cancel;
+                form.Controls.AddRange(new Control[] { box, add, remove });
+                Dialogs.AddOkCancel(form, "OK");
                 if (form.ShowDialog(Dialogs.Owner(hwnd)) == DialogResult.OK)
                     InfoResList.Save(list);
             }

@@ -99,19 +99,16 @@ namespace TWTShellLib
                 InfoRes res = new InfoRes { Path = p.Value };
                 return res.Exists && !res.IsUrl;
             });
-            using (Form form = new Form { Text = "Копирование модулей ТВТ Shell", ClientSize = new Size(460, 140), FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterScreen, MinimizeBox = false, MaximizeBox = false })
+            using (Form form = Dialogs.NewDialog(new Form(), "Копирование модулей ТВТ Shell", 460, 140, false))
             {
                 ComboBox resources = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(12, 28), Width = 436 };
                 list.ForEach(p => resources.Items.Add(p.Key));
                 if (list.Count > 0)
                     resources.SelectedIndex = 0;
                 TextBox target = new TextBox { Location = new Point(12, 76), Width = 436 };
-                Button ok = new Button { Text = "Копировать", DialogResult = DialogResult.OK, Location = new Point(286, 108), Width = 80 };
-                Button cancel = new Button { Text = "Отмена", DialogResult = DialogResult.Cancel, Location = new Point(373, 108) };
                 form.Controls.AddRange(new Control[] { new Label { Text = "Ресурс:", Location = new Point(12, 8), AutoSize = true }, resources,
-                    new Label { Text = "Копировать в папку:", Location = new Point(12, 56), AutoSize = true }, target, ok, cancel });
-                form.AcceptButton = ok;
-                form.CancelButton = cancel;
+                    new Label { Text = "Копировать в папку:", Location = new Point(12, 56), AutoSize = true }, target });
+                form.AcceptButton = Dialogs.AddOkCancel(form, "Копировать");
                 if (form.ShowDialog() != DialogResult.OK || resources.SelectedIndex < 0 || target.Text.Trim().Length == 0)
                     return false;
                 string source = IniFile.FixPath(list[resources.SelectedIndex].Value);

@@ -34,16 +34,13 @@ namespace TWTShellLib
         /// </summary>
         public void KeySettings(int hwnd)
         {
-            using (Form form = new Form { Text = "Параметры поиска ключа", ClientSize = new Size(400, 120), FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, ShowInTaskbar = false, MinimizeBox = false, MaximizeBox = false })
+            using (Form form = Dialogs.NewDialog(new Form(), "Параметры поиска ключа", 400, 120, false))
             {
                 CheckBox local = new CheckBox { Text = "Искать ключ на этом компьютере", Location = new Point(12, 10), Width = 376, Checked = TWTShellMinObject.StringToBool(Setting("Key", "Local"), true) };
                 Label label = new Label { Text = "Сервер ключа (адрес):", Location = new Point(12, 40), AutoSize = true };
                 TextBox server = new TextBox { Text = Setting("Key", "Server"), Location = new Point(160, 37), Width = 228 };
-                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(232, 85) };
-                Button cancel = new Button { Text = "Отмена", DialogResult = DialogResult.Cancel, Location = new Point(313, 85) };
-                form.Controls.AddRange(new Control[] { local, label, server, ok, cancel });
-                form.AcceptButton = ok;
-                form.CancelButton = cancel;
+                form.Controls.AddRange(new Control[] { local, label, server });
+                form.AcceptButton = Dialogs.AddOkCancel(form, "OK");
                 if (form.ShowDialog(Dialogs.Owner(hwnd)) != DialogResult.OK)
                     return;
                 SetSetting("Key", "Local", local.Checked ? "1" : "0");

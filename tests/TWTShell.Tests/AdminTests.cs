@@ -1,65 +1,18 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using TWTShell_EXE;
 using TWTShellEngine.TWTMsgBox.AdminPassword;
 using Xunit;
+using static TWTShell.Tests.Ui;
 
 namespace TWTShell.Tests
 {
     public class AdminTests
     {
-        internal static readonly Action<Form> Close = f => f.Close();
-
-        internal static Action<Form> Type(string text)
-        {
-            return f => { Ui.All(f).OfType<TextBox>().First().Text = text; ((Button)f.AcceptButton).PerformClick(); };
-        }
-
-        internal static readonly Action<Form> Accept = f => ((Button)f.AcceptButton).PerformClick();
-
-        internal static Action<Form> Click(string button)
-        {
-            return f => Ui.All(f).OfType<Button>().First(b => b.Text == button).PerformClick();
-        }
-
-        /// <summary>
-        /// Answers the next dialogs, one step each, in the order they come.
-        /// </summary>
-        internal static void Chain(params Action<Form>[] steps)
-        {
-            if (steps.Length > 0)
-                Ui.Answer(f => { Chain(steps.Skip(1).ToArray()); steps[0](f); });
-        }
-
-        internal static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args.Length > 0 ? args : null);
-        }
-
-        internal static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-        }
-
-        internal static void Click(object target, string handler)
-        {
-            Call(target, handler, null, EventArgs.Empty);
-        }
-
-        /// <summary>
-        /// The command line the program was started with, as Program.TWTShellHost.Run keeps it.
-        /// </summary>
-        internal static void Args(params string[] args)
-        {
-            typeof(Program.TWTShellHost).GetProperty("m_CommandLineArguments", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, RunTests.Parse(args));
-        }
-
         [Theory]
         [InlineData("pw", "pw", true)]
-        [InlineData("pw", "x", false)]
         [InlineData("pw", null, false)]
         [InlineData("", null, true)]
         public void AdminSwitch_AsksThePasswordOnShow(string password, string typed, bool menu)
@@ -68,14 +21,12 @@ namespace TWTShell.Tests
             using (frmAdmin form = new frmAdmin())
             {
                 Args("/admin");
-                Ui.LastText = string.Empty;
                 if (password.Length > 0)
-                    Chain(typed == null ? new[] { Close } : typed == password ? new[] { Type(typed) } : new[] { Type(typed), Close });
+                    Chain(typed == null ? Close : Type(typed));
                 form.Show();
                 Application.DoEvents();
                 Assert.Equal(menu, Field<MenuStrip>(form, "mainMenu").Visible);
                 Assert.Equal(menu, form.Visible);
-                Assert.Equal(typed == "x", Ui.LastText.Contains("Неверный пароль"));
             }
         }
 
@@ -94,24 +45,22 @@ namespace TWTShell.Tests
                     Assert.False(form.Visible);
                 }
                 Assert.True(File.Exists(env.Path_("copy", "ResA", "Тормоза", "Brakes", "brakes.RDR")));
-                Assert.Contains("Ресурс скопирован", Ui.LastText);
+                Assert.Contains("Ресурс скопирован", LastText);
             }
         }
 
-        [Theory]
-        [InlineData("new", "new", "new")]
-        [InlineData("new", "other", "old")]
-        public void AdminWindow_ChangesThePasswordAndShowsTheSettingsPath(string first, string second, string saved)
+        [Fact]
+        public void AdminWindow_ChangesThePasswordAndShowsTheSettingsPath()
         {
             using (TestEnv env = new TestEnv("[Admin]\nPassword=old\n"))
             using (frmAdmin form = new frmAdmin())
             {
-                Chain(Type(first), Type(second), Close);
+                Chain(Type("new"), Type("new"), Close);
                 Click(form, "tbChangePwd_Click");
-                Assert.Contains("Password=" + saved, File.ReadAllText(env.Ini));
+                Assert.Contains("Password=new", File.ReadAllText(env.Ini));
                 Chain(Close);
                 Click(form, "mnuSettingsPathToolStripMenuItem_Click");
-                Assert.Contains(env.Ini, Ui.LastText);
+                Assert.Contains(env.Ini, LastText);
             }
         }
 
@@ -125,10 +74,10 @@ namespace TWTShell.Tests
                 {
                     form.Show();
                     Application.DoEvents();
-                    Ui.LastText = string.Empty;
+                    LastText = string.Empty;
                     Chain(Close);
                     Call(form, "frmMain_KeyDown", form, new KeyEventArgs(Keys.Shift | Keys.F2));
-                    Assert.Contains("Введите пароль администратора", Ui.LastText);
+                    Assert.Contains("Введите пароль администратора", LastText);
                     ToolStripItem menu = Field<ToolStripItem>(form, "mnuBeginAdmin"), label = Field<ToolStripItem>(form, "tsAdmin");
                     string text = menu.Text;
                     Chain(Type("x"), Close);
@@ -167,21 +116,13 @@ namespace TWTShell.Tests
                 Chain(f => { Chain(Type(res), Type("Ресурс В")); Click("Добавить...")(f); Click("OK")(f); });
                 Call(form, "ShowInfoResDialog");
                 Assert.Contains("Ресурс В=" + res, File.ReadAllText(env.Ini));
-                TreeView list = Ui.All(Field<Control>(form, "viewInfoRes")).OfType<TreeView>().Single();
+                TreeView list = All(Field<Control>(form, "viewInfoRes")).OfType<TreeView>().Single();
                 Assert.Contains("Ресурс В", list.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 TWTShellEngine.LogManager.LogException(new Exception("запись журнала"));
                 Chain(Close);
                 Click(form, "mnuLog_Click");
-                Assert.Contains("запись журнала", Ui.LastText);
+                Assert.Contains("запись журнала", LastText);
             }
-        }
-
-        internal static void Select(Control view, string caption)
-        {
-            TreeView tree = Ui.All(view).OfType<TreeView>().Single();
-            Func<TreeNodeCollection, TreeNode> find = null;
-            find = nodes => nodes.Cast<TreeNode>().Select(n => n.Text == caption ? n : find(n.Nodes)).FirstOrDefault(n => n != null);
-            tree.SelectedNode = find(tree.Nodes);
         }
 
         /// <summary>

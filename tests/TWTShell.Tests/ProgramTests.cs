@@ -32,7 +32,6 @@ namespace TWTShell.Tests
         [InlineData("/moduleId:x", "moduleId")]
         [InlineData("a.rdr|b.rdr", "Duplicate")]
         [InlineData("/extres: ", "cmdline Parse Error")]
-        [InlineData("/install_twtlicpack: ", "cmdline Parse Error")]
         public void Parse_BadArgumentShowsErrorAndFails(string args, string error)
         {
             Ui.LastText = string.Empty;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using TWTShell_EXE;
 using TWTShellDotNet51_EXE;
 using Xunit;
+using static TWTShell.Tests.Ui;
 
 namespace TWTShell.Tests
 {
@@ -20,9 +21,9 @@ namespace TWTShell.Tests
 
         /// <summary>
         /// Runs run and gives back the texts of the first window it shows (the model runner),
-        /// closing that window.
+        /// closing that window after act, if given, has worked it.
         /// </summary>
-        internal static string Runner(Action run)
+        internal static string Runner(Action run, Action<Form> act = null)
         {
             string text = null;
             using (Timer timer = new Timer { Interval = 50 })
@@ -32,29 +33,14 @@ namespace TWTShell.Tests
                     Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
                     if (form == null) return;
                     timer.Stop();
-                    text = form.Text + "\n" + string.Join("\n", Ui.All(form).Select(c => c.Text));
+                    text = form.Text + "\n" + string.Join("\n", All(form).Select(c => c.Text));
+                    act?.Invoke(form);
                     form.Close();
                 };
                 timer.Start();
                 run();
             }
             return text;
-        }
-
-        /// <summary>
-        /// The command lines of the shells started, read back from the log. The started shells
-        /// get no display, so they end at once; they are waited for (they name the settings file).
-        /// </summary>
-        internal static List<string> Started(TestEnv env, Action start)
-        {
-            string display = Environment.GetEnvironmentVariable("DISPLAY");
-            Environment.SetEnvironmentVariable("DISPLAY", null);
-            try { start(); }
-            finally { Environment.SetEnvironmentVariable("DISPLAY", display); }
-            for (int i = 0; i < 200 && Directory.GetDirectories("/proc").Any(d => File.Exists(d + "/cmdline") && ReadText(d + "/cmdline").Contains(env.Ini)); i++)
-                System.Threading.Thread.Sleep(50);
-            return File.ReadAllLines(env.Path_("TWTShell.log")).Where(l => l.Contains(" Run: "))
-                .Select(l => l.Substring(l.IndexOf("TWTShell_EXE.exe") + 18)).ToList();
         }
 
         [Theory]
@@ -81,30 +67,23 @@ namespace TWTShell.Tests
         {
             using (var env = new TestEnv())
             {
-                Ui.Answer(f => f.Close());
+                Answer(f => f.Close());
                 TWTShellDotNet51.Run_TWTShellDotNet51_EXE(Parse(env.Path_("nosuch.RDR") + "|1"));
-                Assert.Contains("не найден", Ui.LastText);
-                Assert.Contains(env.Path_("nosuch.RDR"), Ui.LastText);
+                Assert.Contains("не найден", LastText);
+                Assert.Contains(env.Path_("nosuch.RDR"), LastText);
             }
         }
 
         [Fact]
-        public void LegacyUI_ModuleCommandLinesStartTheShellAgain()
+        public void MainWindow_RunButtonStartsTheSelectedModule()
         {
             using (var env = new TestEnv())
+            using (frmMain main = env.OpenResource())
             {
-                var ui = new CLegacyUI();
-                string module = env.Path_("m.RDR") + "|2";
-                string ini = " /localini:\"" + env.Ini + "\"";
-
-                var lines = Started(env, () =>
-                {
-                    Assert.True(ui.RunModule(module, 0));
-                    Assert.True(ui.RunModuleConfig(module, 0, true));
-                    Assert.True(ui.RunModuleFreeCmdLine("/_webatsStopIE:x", 0, true));
-                });
-
-                Assert.Equal(new[] { "\"" + module + "\"" + ini, "\"" + module + "\" /config" + ini, "/_webatsStopIE:x" + ini }, lines);
+                Select(main, "Стояночный тормоз");
+                var lines = env.Started(() => { Click(main, "tbRun_Click"); Click(main, "cmdTimer_Tick"); });
+                Assert.True(main.IsDisposed);
+                Assert.Equal(new[] { "\"" + Path.Combine(env.Path_("ResA"), "Тормоза", "Parking", "parking.RDR") + "|2\" /localini:\"" + env.Ini + "\"" }, lines);
             }
         }
 
@@ -114,12 +93,7 @@ namespace TWTShell.Tests
             using (var env = new TestEnv())
             {
                 var args = Parse("/selectex:" + env.Resource());
-                Ui.Answer(f =>
-                {
-                    TreeNode node = Ui.All(f).OfType<TreeView>().SelectMany(t => Nodes(t.Nodes)).First(n => n.Text == "Стояночный тормоз");
-                    node.TreeView.SelectedNode = node;
-                    ((Button)f.AcceptButton).PerformClick();
-                });
+                Answer(f => { Select(f, "Стояночный тормоз"); Accept(f); });
 
                 using (var select = new frmSelect(args))
                     Assert.Equal(DialogResult.OK, select.Display(args));
@@ -135,7 +109,7 @@ namespace TWTShell.Tests
             {
                 string scanner = env.Write("scan.sh", "#!/bin/sh\nmkdir -p \"$1/Новая/M\" && printf '[Module]\\nName=Новый\\n' > \"$1/Новая/M/m.RDR\"\n");
                 System.Diagnostics.Process.Start("chmod", "+x \"" + scanner + "\"").WaitForExit();
-                AdminTests.Args("/__treescan:" + scanner);
+                Args("/__treescan:" + scanner);
 
                 using (var main = new frmMain(new frmMain.CExtResInfo { m_Path = env.Resource(), m_Name = "ResA" }))
                 {
@@ -143,7 +117,7 @@ namespace TWTShell.Tests
                     Application.DoEvents();
                     Func<string, bool[]> select = text =>
                     {
-                        TreeNode node = Ui.All(main).OfType<TreeView>().SelectMany(t => Nodes(t.Nodes)).FirstOrDefault(n => n.Text == text);
+                        TreeNode node = All(main).OfType<TreeView>().SelectMany(t => Nodes(t.Nodes)).FirstOrDefault(n => n.Text == text);
                         if (node == null) return null;
                         node.TreeView.SelectedNode = node;
                         return new[] { main.tbRun.Enabled, main.tbModuleConfig.Enabled, main.tbModuleDoc.Enabled };
@@ -151,8 +125,7 @@ namespace TWTShell.Tests
                     Assert.Equal(new[] { true, true, false }, select("Стояночный тормоз"));
                     Assert.Equal(new[] { true, false, true }, select("Система охлаждения"));
 
-                    typeof(frmMain).GetMethod("frmMain_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(main, new object[] { main, new KeyEventArgs(Keys.Control | Keys.F5) });
+                    Call(main, "frmMain_KeyDown", main, new KeyEventArgs(Keys.Control | Keys.F5));
                     for (int i = 0; i < 100 && select("Новый") == null; i++)
                     {
                         System.Threading.Thread.Sleep(50);
@@ -160,21 +133,6 @@ namespace TWTShell.Tests
                     }
                     Assert.NotNull(select("Новый"));
                 }
-            }
-        }
-
-        private static string ReadText(string file)
-        {
-            try { return File.ReadAllText(file); }
-            catch (IOException) { return string.Empty; }
-        }
-
-        internal static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            foreach (TreeNode node in nodes)
-            {
-                yield return node;
-                foreach (TreeNode child in Nodes(node.Nodes)) yield return child;
             }
         }
     }

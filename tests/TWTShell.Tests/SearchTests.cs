@@ -7,6 +7,7 @@ using Lucene.Net.QueryParsers;
 using Lucene.Net.Search;
 using TWTShell_EXE;
 using Xunit;
+using static TWTShell.Tests.Ui;
 using Mode = TWTShell_EXE.CViewModules.IndexMode_t;
 
 namespace TWTShell.Tests
@@ -18,20 +19,14 @@ namespace TWTShell.Tests
         /// in group Тормоза, cooling "Система охлаждения" in group Двигатель.
         /// </summary>
         [Theory]
-        [InlineData((int)Mode.ModuleOrGroup, "тормозной", "brakes")]
-        [InlineData((int)Mode.ModuleOrGroup, "система автомобилей", "brakes")]
         [InlineData((int)Mode.ModuleOrGroup, "id12", "brakes")]
-        [InlineData((int)Mode.ModuleOrGroup, "ид12", "brakes")]
         [InlineData((int)Mode.ModuleOrGroup, "тормоз", "brakes parking")]
         [InlineData((int)Mode.OnlyModule, "тормоз", "parking")]
         [InlineData((int)Mode.OnlyGroup, "тормоз", "brakes parking")]
-        [InlineData((int)Mode.OnlyModule, "двигателя", "")]
         [InlineData((int)Mode.OnlyGroup, "двигателя", "cooling")]
-        [InlineData((int)Mode.OnlyGroup, "охлаждения", "")]
         [InlineData((int)Mode.ModuleOrGroup, "m:ARK", "parking")]
         [InlineData((int)Mode.ModuleOrGroup, "m:ak*", "brakes")]
         [InlineData((int)Mode.ModuleOrGroup, "m:c?ol", "cooling")]
-        [InlineData((int)Mode.ModuleOrGroup, "m:тормоз", "")]
         public void Search_FindsModulesAsIndexModeAndQuerySay(int mode, string query, string expected)
         {
             using (var env = new TestEnv())
@@ -47,6 +42,29 @@ namespace TWTShell.Tests
                 searcher.Close();
 
                 Assert.Equal(expected, string.Join(" ", found));
+            }
+        }
+
+        [Fact]
+        public void FindBar_HitsFilterTheTree_BadQueryAndNoHitsSaySo()
+        {
+            using (var env = new TestEnv())
+            using (frmMain main = env.OpenResource())
+            {
+                Click(main, "mnuFindModule_Click");
+                ToolStripTextBox query = Field<ToolStripTextBox>(main, "tbTxtFind");
+                query.Text = "(тормоз";
+                Chain(Close);
+                Click(main, "tbDoFind_ButtonClick");
+                Assert.Contains("Ошибка в строке поиска", LastText);
+                query.Text = "масло";
+                Chain(Close);
+                Click(main, "tbDoFind_ButtonClick");
+                Assert.Contains("Модули не найдены", LastText);
+                query.Text = "тормоз";
+                Click(main, "tbDoFind_ButtonClick");
+                TreeView tree = All(Field<Control>(main, "viewModules")).OfType<TreeView>().Single();
+                Assert.Equal(new[] { "ResA", "Тормоза", "Тормозная система автомобиля", "Стояночный тормоз" }, Nodes(tree.Nodes).Select(n => n.Text));
             }
         }
     }

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using TWTShell_EXE;
 using TWTShellEngine.Private;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -49,6 +52,44 @@ namespace TWTShell.Tests
             return Path_(name);
         }
 
+        /// <summary>
+        /// The main window on the module tree of ResA, the only resource of the list.
+        /// </summary>
+        public frmMain OpenResource()
+        {
+            File.AppendAllText(Ini, "[InfoRes]\nResA=" + Resource() + "\n[DB]\nFolder=" + Path_("DB") + "\n");
+            Ui.Args();
+            frmMain form = new frmMain(null);
+            form.Show();
+            Application.DoEvents();
+            Ui.Call(form, "DoNext");
+            return form;
+        }
+
+        /// <summary>
+        /// The command lines of the shells started, read back from the log. The started shells
+        /// get no display, so they end at once; they are waited for (they name the settings file).
+        /// </summary>
+        public List<string> Started(Action start)
+        {
+            string display = Environment.GetEnvironmentVariable("DISPLAY"), log = Path_("TWTShell.log");
+            Environment.SetEnvironmentVariable("DISPLAY", null);
+            try { start(); }
+            finally { Environment.SetEnvironmentVariable("DISPLAY", display); }
+            // A shell that started one ends by Application.Exit; its quit message is taken here.
+            Application.DoEvents();
+            for (int i = 0; i < 200 && Directory.GetDirectories("/proc").Any(d => ReadText(d + "/cmdline").Contains(Ini)); i++)
+                System.Threading.Thread.Sleep(50);
+            return ReadText(log).Split('\n').Where(l => l.Contains(" Run: "))
+                .Select(l => l.Substring(l.IndexOf("TWTShell_EXE.exe") + 18).TrimEnd('\r')).ToList();
+        }
+
+        private static string ReadText(string file)
+        {
+            try { return File.ReadAllText(file); }
+            catch (IOException) { return string.Empty; }
+        }
+
         public void Dispose()
         {
             TWTShell_LocalIni.InitLocalIni(string.Empty);
@@ -57,7 +98,8 @@ namespace TWTShell.Tests
     }
 
     /// <summary>
-    /// Answers the next modal dialog from inside its message loop, as a user would.
+    /// Works the windows as a user would: answers the next modal dialog from inside its message
+    /// loop, selects tree items, calls private handlers.
     /// </summary>
     internal static class Ui
     {
@@ -78,20 +120,84 @@ namespace TWTShell.Tests
                 }
                 timer.Stop();
                 // Mono's message box draws its text itself and keeps it in a field.
-                object message = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form);
+                object message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);
                 LastText = form.Text + "\n" + message + "\n" + string.Join("\n", All(form).Select(c => c.Text));
                 answer(form);
             };
             timer.Start();
         }
 
-        public static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        public static IEnumerable<Control> All(Control parent)
         {
             foreach (Control c in parent.Controls)
             {
                 yield return c;
                 foreach (Control d in All(c)) yield return d;
             }
+        }
+
+        public static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                yield return node;
+                foreach (TreeNode child in Nodes(node.Nodes)) yield return child;
+            }
+        }
+
+        /// <summary>
+        /// Selects the node with the text in the tree, or in any tree inside the control.
+        /// </summary>
+        public static void Select(Control view, string text)
+        {
+            TreeNode node = All(view).Concat(new[] { view }).OfType<TreeView>().SelectMany(t => Nodes(t.Nodes)).First(n => n.Text == text);
+            node.TreeView.SelectedNode = node;
+        }
+
+        public static readonly Action<Form> Close = f => f.Close();
+
+        public static readonly Action<Form> Accept = f => ((Button)f.AcceptButton).PerformClick();
+
+        public static Action<Form> Type(string text)
+        {
+            return f => { All(f).OfType<TextBox>().First().Text = text; Accept(f); };
+        }
+
+        public static Action<Form> Click(string button)
+        {
+            return f => All(f).OfType<Button>().First(b => b.Text == button).PerformClick();
+        }
+
+        /// <summary>
+        /// Answers the next dialogs, one step each, in the order they come.
+        /// </summary>
+        public static void Chain(params Action<Form>[] steps)
+        {
+            if (steps.Length > 0)
+                Answer(f => { Chain(steps.Skip(1).ToArray()); steps[0](f); });
+        }
+
+        /// <summary>
+        /// The command line the program was started with, as Program.TWTShellHost.Run keeps it.
+        /// </summary>
+        public static void Args(params string[] args)
+        {
+            typeof(Program.TWTShellHost).GetProperty("m_CommandLineArguments", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, RunTests.Parse(args));
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args.Length > 0 ? args : null);
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        public static void Click(object target, string handler)
+        {
+            Call(target, handler, null, EventArgs.Empty);
         }
     }
 }

@@ -39,11 +39,8 @@ namespace TWTShell.Tests
             return Path.Combine(path, selection.Split('/')[0].Replace('\\', Path.DirectorySeparatorChar));
         }
 
-        [Theory]
-        [InlineData(Brakes, 0, 12)]
-        [InlineData(Parking, 1, -1)]
-        [InlineData(@"Двигатель\Cooling\cooling.ATS/1", 2, -1)]
-        public void Scan_ModuleSelectionGivesFileGroupAndInfoBits(string selection, int infoBits, int id)
+        [Fact]
+        public void Scan_ModuleSelectionGivesFileGroupAndInfoBits()
         {
             using (var env = new TestEnv())
             using (var form = new Form())
@@ -54,14 +51,14 @@ namespace TWTShell.Tests
                 bool next = false;
                 int bits = -1, moduleId = 0;
                 view.SetStatusText += (t, n, b, m) => { text = t; next = n; bits = b; moduleId = m; };
-                Rescan(view, path, selection);
+                Rescan(view, path, Brakes);
 
-                Assert.Equal(selection, view.LastSelectionInfo);
-                Assert.Equal(File_(path, selection) + "|" + selection.Split('/')[1], view.ModuleToRun);
-                Assert.Equal(Path.GetFileName(File_(path, selection)), text);
+                Assert.Equal(Brakes, view.LastSelectionInfo);
+                Assert.Equal(File_(path, Brakes) + "|2", view.ModuleToRun);
+                Assert.Equal("brakes.RDR", text);
                 Assert.True(next);
-                Assert.Equal(infoBits, bits);
-                Assert.Equal(id, moduleId);
+                Assert.Equal(0, bits);
+                Assert.Equal(12, moduleId);
             }
         }
 

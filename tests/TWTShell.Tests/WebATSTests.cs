@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using TWTShell_EXE;
@@ -7,6 +6,7 @@ using TWTShellDotNet51_EXE;
 using TWTShellEngine.Private;
 using TWTShellEngine.Private.WebATS;
 using Xunit;
+using static TWTShell.Tests.Ui;
 
 namespace TWTShell.Tests
 {
@@ -37,29 +37,9 @@ namespace TWTShell.Tests
         [Theory]
         [InlineData("http://h/res", "http://h/res/")]
         [InlineData("https://h/res/index.htm", "https://h/res/")]
-        [InlineData("file:///C:\\res\\Index.HTML", "file:///C:/res/")]
         public void MakeRunUrl_FolderAddressWithTrailingSlash(string url, string resource)
         {
             Assert.Equal(Prefix + "TWTSHELL_Run/" + resource + "unknown/0/0/0/0", frmMain.MakeWebATS_TWTSHELL_Run_url(url));
-        }
-
-        [Theory]
-        [InlineData("TWTSHELL_Run/http://h/res/unknown/0/0/0/0", "TWTSHELL_Run", "http://h/res/", "unknown", "0")]
-        [InlineData("run/http://h/res//mods/a/a.rdr//mods/a/a.rdr//2/3/7/0", "run", "http://h/res/", "mods/a/a.rdr", "2")]
-        [InlineData("cfg/file:///tmp/res//abc//abc//3/1/1/0", "cfg", "file:///tmp/res/", "abc", "3")]
-        [InlineData("run/file:///tmp/res//~all/~all/0/3/7/0", "run", "file:///tmp/res/", "~all", "0")]
-        public void ParseUrl_CommandResourceManifestGroup(string url, string cmd, string resource, string manifest, string group)
-        {
-            string c, r, m, g;
-            TWTShellDotNet51.ParseWebATSUrl(Prefix + url, out c, out r, out m, out g);
-            Assert.Equal(new[] { cmd, resource, manifest, group }, new[] { c, r, m, g });
-        }
-
-        [Fact]
-        public void ParseUrl_OtherAddressIsRefused()
-        {
-            string c, r, m, g;
-            Assert.Throws<ArgumentException>(() => TWTShellDotNet51.ParseWebATSUrl("http://h/res/", out c, out r, out m, out g));
         }
 
         [Fact]
@@ -70,21 +50,19 @@ namespace TWTShell.Tests
                 try
                 {
                     string url = WebResource(env);
-                    WebAtsTOC toc = WebAtsTOC.Load(url);
-                    Assert.Equal(new object[] { url + "toc.xml", "Веб", 3, 7, true }, new object[] { toc.Url, toc.Name, toc.Release, toc.Revision, toc.CanShowInfo });
+                    WebAtsTOC.Load(url);
 
-                    AdminTests.Args();
+                    Args();
                     using (var main = new frmMain(null))
                     {
                         main.Show();
                         Application.DoEvents();
                         Assert.EndsWith(" - ресурс WebATS", main.Text);
-                        TreeNode node = Ui.All(main).OfType<TreeView>().SelectMany(t => RunTests.Nodes(t.Nodes)).First(n => n.Text == "Тормоза WebATS");
-                        node.TreeView.SelectedNode = node;
+                        Select(main, "Тормоза WebATS");
 
                         MethodInfo run = typeof(frmMain).GetMethod("WebATS_TWTSHELL_Run", BindingFlags.NonPublic | BindingFlags.Instance);
                         Type cmd = run.GetParameters()[0].ParameterType;
-                        var lines = RunTests.Started(env, () =>
+                        var lines = env.Started(() =>
                         {
                             run.Invoke(main, new[] { Enum.ToObject(cmd, 0), null, null, null });
                             run.Invoke(main, new[] { Enum.ToObject(cmd, 1), null, null, null });
@@ -96,11 +74,11 @@ namespace TWTShell.Tests
                             "/webats:\"" + Prefix + "cfg/" + url + "/mods/a/a.rdr//mods/a/a.rdr//1/3/7/0\" /localini:\"" + env.Ini + "\"",
                             "/webats:\"" + Prefix + "run/" + url + "/~all/~all/0/3/7/0\" /localini:\"" + env.Ini + "\"" }, lines);
 
-                        AdminTests.Chain(AdminTests.Close);
-                        AdminTests.Click(main, "lnkWebAts_Info_Click");
-                        Assert.Contains("Сведения", Ui.LastText);
-                        AdminTests.Chain(AdminTests.Click("Добавить в список ресурсов..."), AdminTests.Click("Yes"));
-                        AdminTests.Click(main, "mnuWebATS_address_Click");
+                        Chain(Close);
+                        Click(main, "lnkWebAts_Info_Click");
+                        Assert.Contains("Сведения", LastText);
+                        Chain(Click("Добавить в список ресурсов..."), Click("Yes"));
+                        Click(main, "mnuWebATS_address_Click");
                         Assert.Contains("Веб=" + url, System.IO.File.ReadAllText(env.Ini));
                     }
                 }

@@ -24,19 +24,25 @@ namespace TWTShellDotNet51_EXE
 		}
 
 		/// <summary>
-		/// /selectex opens its resource at once; otherwise the resource list comes first.
+		/// /selectex opens its resource at once, as the main window opens /extres: its modules, or
+		/// its index.htm, which ends the dialog; a folder without modules gives the resource list.
 		/// </summary>
 		private void frmSelect_Shown(object sender, EventArgs e)
 		{
-			if (m_Args.selectex.Length > 0)
+			switch (m_Args.selectex.Length > 0 ? Program.TWTShellHost.m_LegacyUI.ScanATSSet(m_Args.selectex) : CLegacyUI.EnumScanATSSetRes.Cancel)
 			{
-				viewModules.Scan(m_Args.selectex, m_Args.selectex, false);
-				ShowModules(true);
-			}
-			else
-			{
-				viewInfoRes.Scan();
-				ShowModules(false);
+				case CLegacyUI.EnumScanATSSetRes.HtmlRun:
+					Program.TWTShellHost.m_LegacyUI.HtmlRun(m_Args.selectex, m_Args.selectex, this.Handle.ToInt32());
+					DialogResult = DialogResult.Cancel;
+					break;
+				case CLegacyUI.EnumScanATSSetRes.Show_InfoRes:
+					viewModules.Scan(m_Args.selectex, m_Args.selectex, false);
+					ShowModules(true);
+					break;
+				default:
+					viewInfoRes.Scan();
+					ShowModules(false);
+					break;
 			}
 		}
 
@@ -61,10 +67,15 @@ namespace TWTShellDotNet51_EXE
 			CViewInfoRes.InfoRes_t infores = new CViewInfoRes.InfoRes_t();
 			viewInfoRes.GetCurrentInfoRes(ref infores);
 
-			if (Program.TWTShellHost.m_LegacyUI.ScanATSSet(infores.path) == CLegacyUI.EnumScanATSSetRes.Show_InfoRes)
+			switch (Program.TWTShellHost.m_LegacyUI.ScanATSSet(infores.path))
 			{
-				viewModules.Scan(viewInfoRes);
-				ShowModules(true);
+				case CLegacyUI.EnumScanATSSetRes.HtmlRun:
+					Program.TWTShellHost.m_LegacyUI.HtmlRun(infores.path, infores.name, this.Handle.ToInt32());
+					break;
+				case CLegacyUI.EnumScanATSSetRes.Show_InfoRes:
+					viewModules.Scan(viewInfoRes);
+					ShowModules(true);
+					break;
 			}
 		}
 

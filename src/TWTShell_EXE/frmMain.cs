@@ -384,6 +384,8 @@ namespace TWTShell_EXE
 
 				tsInfoRes.Visible = false;
 				tsModule.Visible = false;
+				// A hidden spring label still takes its share of the status bar under Mono.
+				tsInfoRes.Spring = tsModule.Spring = false;
 
 
 				tbBack.Visible = false;
@@ -432,6 +434,7 @@ namespace TWTShell_EXE
 						viewInfoRes.Visible = true;
 
 						tsInfoRes.Visible = true;
+						tsInfoRes.Spring = true;
 						
 						tbNext.Visible = true;
 
@@ -482,6 +485,7 @@ namespace TWTShell_EXE
 						viewModules.BringToFront();
 
 						tsModule.Visible = true;
+						tsModule.Spring = true;
 						tbRun.Visible = true;
 
 						viewModules.Focus();
@@ -1192,7 +1196,7 @@ namespace TWTShell_EXE
 					DoNext();
 					break;
 				case ViewMode_t.Modules:
-					if (tbTxtFind.Selected)
+					if (tbTxtFind.Focused)
 					{
 						tbDoFind_ButtonClick(sender, e);
 					}
@@ -1214,7 +1218,7 @@ namespace TWTShell_EXE
 			switch (m_ViewMode)
 			{
 				case ViewMode_t.Modules:
-					if (tbTxtFind.Selected)
+					if (tbTxtFind.Focused)
 					{
 						viewModules.Focus();
 					}

@@ -103,6 +103,41 @@ namespace TWTShell.Tests
         }
 
         [Fact]
+        public void SelectDialog_OpensAnHtmlResourceAndSaysAFolderHasNoModules()
+        {
+            using (var env = new TestEnv())
+            {
+                // The HTML resource's index.htm goes to xdg-open, here a script that writes its argument down.
+                string index = env.Write("Html/index.htm", "<html></html>"), opened = env.Path_("opened");
+                File.AppendAllText(env.Ini, "[InfoRes]\nHtml=" + env.Path_("Html") + "\n");
+                string opener = env.Write("bin/xdg-open", "#!/bin/sh\necho \"$1\" > \"" + opened + "\"\n");
+                System.Diagnostics.Process.Start("chmod", "+x \"" + opener + "\"").WaitForExit();
+                string path = Environment.GetEnvironmentVariable("PATH");
+                Environment.SetEnvironmentVariable("PATH", Path.GetDirectoryName(opener) + ":" + path);
+                try
+                {
+                    var args = Parse("/select");
+                    Answer(f => { Click("Открыть ресурс")(f); Close(f); });
+                    using (var select = new frmSelect(args))
+                        Assert.Equal(DialogResult.Cancel, select.Display(args));
+                    for (int i = 0; i < 100 && !File.Exists(opened); i++)
+                        System.Threading.Thread.Sleep(50);
+                    Assert.Equal(index, File.ReadAllText(opened).Trim());
+                }
+                finally { Environment.SetEnvironmentVariable("PATH", path); }
+
+                var ex = Parse("/selectex:" + env.Path_("nowhere"));
+                bool listed = false;
+                string warning = null;
+                Chain(f => { warning = LastText; Close(f); }, f => { listed = All(f).OfType<TreeView>().Any(t => t.Visible && t.Nodes.Cast<TreeNode>().Any(n => n.Text == "Html")); Close(f); });
+                using (var select = new frmSelect(ex))
+                    select.Display(ex);
+                Assert.Contains("нет модулей", warning);
+                Assert.True(listed);
+            }
+        }
+
+        [Fact]
         public void MainWindow_ConfigAndDocOnlyWhereGivenAndTreeScanRescans()
         {
             using (var env = new TestEnv())

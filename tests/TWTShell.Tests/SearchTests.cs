@@ -65,6 +65,7 @@ namespace TWTShell.Tests
                 Click(main, "tbDoFind_ButtonClick");
                 TreeView tree = All(Field<Control>(main, "viewModules")).OfType<TreeView>().Single();
                 Assert.Equal(new[] { "ResA", "Тормоза", "Тормозная система автомобиля", "Стояночный тормоз" }, Nodes(tree.Nodes).Select(n => n.Text));
+                Assert.True(tree.Focused);
             }
         }
     }

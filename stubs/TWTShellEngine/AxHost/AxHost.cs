@@ -150,6 +150,16 @@ public class AxHost : Control, ISupportInitialize
             ForwardKeys(child);
     }
 
+    /// <summary>
+    /// Focusing the host focuses the control's window inside it, as it does for an ActiveX control.
+    /// </summary>
+    protected override void OnGotFocus(EventArgs e)
+    {
+        base.OnGotFocus(e);
+        if (m_Ocx != null)
+            m_Ocx.SelectNextControl(null, true, true, true, false);
+    }
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && m_Ocx != null)

@@ -29,7 +29,7 @@ namespace TWTShellEngine.Private
 
         internal static Button AddButton(Form form, string text, DialogResult result, int right)
         {
-            Button button = new Button { Text = text, DialogResult = result, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            Button button = new Button { Text = text, DialogResult = result, AutoSize = true, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             button.Location = new Point(form.ClientSize.Width - right, form.ClientSize.Height - 35);
             form.Controls.Add(button);
             return button;

@@ -110,8 +110,7 @@ namespace TWTShell.Tests
                 // The HTML resource's index.htm goes to xdg-open, here a script that writes its argument down.
                 string index = env.Write("Html/index.htm", "<html></html>"), opened = env.Path_("opened");
                 File.AppendAllText(env.Ini, "[InfoRes]\nHtml=" + env.Path_("Html") + "\n");
-                string opener = env.Write("bin/xdg-open", "#!/bin/sh\necho \"$1\" > \"" + opened + "\"\n");
-                System.Diagnostics.Process.Start("chmod", "+x \"" + opener + "\"").WaitForExit();
+                string opener = env.Script("bin/xdg-open", "echo \"$1\" > \"" + opened + "\"");
                 string path = Environment.GetEnvironmentVariable("PATH");
                 Environment.SetEnvironmentVariable("PATH", Path.GetDirectoryName(opener) + ":" + path);
                 try
@@ -142,8 +141,7 @@ namespace TWTShell.Tests
         {
             using (var env = new TestEnv())
             {
-                string scanner = env.Write("scan.sh", "#!/bin/sh\nmkdir -p \"$1/Новая/M\" && printf '[Module]\\nName=Новый\\n' > \"$1/Новая/M/m.RDR\"\n");
-                System.Diagnostics.Process.Start("chmod", "+x \"" + scanner + "\"").WaitForExit();
+                string scanner = env.Script("scan.sh", "mkdir -p \"$1/Новая/M\" && printf '[Module]\\nName=Новый\\n' > \"$1/Новая/M/m.RDR\"");
                 Args("/__treescan:" + scanner);
 
                 using (var main = new frmMain(new frmMain.CExtResInfo { m_Path = env.Resource(), m_Name = "ResA" }))

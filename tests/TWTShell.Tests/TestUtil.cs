@@ -39,6 +39,16 @@ namespace TWTShell.Tests
         }
 
         /// <summary>
+        /// An executable shell script with the command.
+        /// </summary>
+        public string Script(string relative, string command)
+        {
+            string file = Write(relative, "#!/bin/sh\n" + command + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + file + "\"").WaitForExit();
+            return file;
+        }
+
+        /// <summary>
         /// A resource with two groups and three modules: brakes (Id 12), parking (config=1) in
         /// group Тормоза, cooling (doc.htm) in group Двигатель.
         /// </summary>

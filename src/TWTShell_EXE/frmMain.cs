@@ -2465,7 +2465,7 @@ namespace TWTShell_EXE
 			// 
 			this.mnuModuleCopy.Image = global::TWTShell_EXE.Properties.Resources.MoveToFolderHS;
 			this.mnuModuleCopy.Name = "mnuModuleCopy";
-			this.mnuModuleCopy.ShortcutKeys = System.Windows.Forms.Keys.F6;
+			this.mnuModuleCopy.ShortcutKeys = System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.F6;
 			this.mnuModuleCopy.Size = new System.Drawing.Size(398, 22);
 			this.mnuModuleCopy.Text = "Копировать модули...";
 			this.mnuModuleCopy.Click += new System.EventHandler(this.mnuModuleCopy_Click);

@@ -187,5 +187,21 @@ namespace TWTShell.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// F6 loads report data; copying has a key of its own in the main window.
+        /// </summary>
+        [Fact]
+        public void ModuleCopy_ShiftF6CopiesTheCurrentModule()
+        {
+            using (TestEnv env = new TestEnv())
+            using (frmMain form = env.OpenResource())
+            {
+                Select(form, "Стояночный тормоз");
+                Chain(Type(env.Path_("keyed")), Close);
+                Call(form, "ProcessCmdKey", Message.Create(form.Handle, 0x100, IntPtr.Zero, IntPtr.Zero), Keys.Shift | Keys.F6);
+                Assert.True(File.Exists(env.Path_("keyed", "Тормоза", "Parking", "parking.RDR")));
+            }
+        }
     }
 }

@@ -1,10 +1,8 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using AxTWTSHELM;
 using Lucene.Net.Analysis;
@@ -33,13 +31,13 @@ namespace TWTShell_EXE
 			this.InitializeComponent();
 			bool fullScreen = true;
 			this.axTWTShellModulesTreeCtrl1.FullScreen(ref fullScreen);
-			string text = null;
-			int num = this.axTWTShellModulesTreeCtrl1.ExecuteLegacyUI(4, 0, 0, string.Empty, string.Empty, ref text);
-			TWTShellLib.ITWTShellMinObjAndEvSrc tWTShellMinObjAndEvSrc = new TWTShellLib.TWTShellMinObj();
+			string result = null;
+			int treeCtrlNumber = this.axTWTShellModulesTreeCtrl1.ExecuteLegacyUI(4, 0, 0, string.Empty, string.Empty, ref result);
+			TWTShellLib.ITWTShellMinObjAndEvSrc minObj = new TWTShellLib.TWTShellMinObj();
 			// The control hands back a number that Number2Unknown turns into the tree's COM
 			// object. m_TreeScan is the same object seen through the scan interface used for
 			// indexing.
-			this.m_TreeCtrl = (TWTShellLib.IModulesTreeCtrl)tWTShellMinObjAndEvSrc.Number2Unknown(num);
+			this.m_TreeCtrl = (TWTShellLib.IModulesTreeCtrl)minObj.Number2Unknown(treeCtrlNumber);
 			this.m_TreeScan = (TWTShellLib.IModulesTreeScan)this.m_TreeCtrl;
 			this.ModulesMap = new ModulesTreeModulesMap();
 			this.axTWTShellModulesTreeCtrl1.SetModulesMap(this.ModulesMap);
@@ -55,16 +53,15 @@ namespace TWTShell_EXE
 
 		public void SaveWebATSInfoRes(string url)
 		{
-			string text = null;
-			this.axTWTShellModulesTreeCtrl1.ExecuteLegacyUI(5, 0, 0, url, WebAtsTOC.Instance.Name, ref text);
+			string result = null;
+			this.axTWTShellModulesTreeCtrl1.ExecuteLegacyUI(5, 0, 0, url, WebAtsTOC.Instance.Name, ref result);
 		}
 
 		private void SetModulesMapResourceName(string name, string path)
 		{
 			// An empty path, or one equal to the name ignoring case and outer spaces, shows just
 			// the name. Otherwise the label is "name [path]".
-			bool flag = string.IsNullOrEmpty(path) || string.Compare(name.Trim(), path.Trim(), true) == 0;
-			if (flag)
+			if (string.IsNullOrEmpty(path) || string.Compare(name.Trim(), path.Trim(), true) == 0)
 			{
 				this.ModulesMap.SetResourceName(name.Trim());
 			}
@@ -83,8 +80,7 @@ namespace TWTShell_EXE
 		}
 		public void Scan(string name, string path, bool cdrom)
 		{
-			bool flag = this.IsWebAtsTOC;
-			if (flag)
+			if (this.IsWebAtsTOC)
 			{
 				name = WebAtsTOC.Instance.Url;
 				path = string.Empty;
@@ -94,30 +90,28 @@ namespace TWTShell_EXE
 			this.SetModulesMapResourceName(name, path);
 			this.m_Path = path;
 			this.m_ShowModNamesInStatusBar = TWTShellMinObject.StringToBool(TWTShellMinObject.GetIniSetting(path + "\\infores.ini", "infores", "ShowModNamesInStatusBar"), true);
-			bool flag2 = false;
-			string text = string.Empty;
-			CTWTFastScanUpdateInfo cTWTFastScanUpdateInfo = null;
+			bool unusedFlag = false;
+			string result = string.Empty;
+			CTWTFastScanUpdateInfo updateInfo = null;
 			// These flags are pushed only here. Setting ShowModNames or ShowModIds takes effect on
 			// the next Scan.
-			this.axTWTShellModulesTreeCtrl1.ExecuteLegacyUI(1, this.m_ShowModNames ? -1 : 0, 0, string.Empty, string.Empty, ref text);
-			this.axTWTShellModulesTreeCtrl1.ExecuteLegacyUI(2, this.m_ShowModIds ? -1 : 0, 0, string.Empty, string.Empty, ref text);
+			this.axTWTShellModulesTreeCtrl1.ExecuteLegacyUI(1, this.m_ShowModNames ? -1 : 0, 0, string.Empty, string.Empty, ref result);
+			this.axTWTShellModulesTreeCtrl1.ExecuteLegacyUI(2, this.m_ShowModIds ? -1 : 0, 0, string.Empty, string.Empty, ref result);
 			Program.TWTShellHost.m_LegacyUI.SetShowModNamesFlag(this.m_ShowModNames);
 			// m_LastSelection and m_LastNoTree are passed by ref, so the selection and grouping
 			// carry across rescans.
-			this.axTWTShellModulesTreeCtrl1.ScanTree(ref name, ref path, ref flag2, ref flag2, ref flag2, ref this.m_LastSelection, ref this.m_LastNoTree, ref flag2, ref cTWTFastScanUpdateInfo, ref text);
+			this.axTWTShellModulesTreeCtrl1.ScanTree(ref name, ref path, ref unusedFlag, ref unusedFlag, ref unusedFlag, ref this.m_LastSelection, ref this.m_LastNoTree, ref unusedFlag, ref updateInfo, ref result);
 			this.axTWTShellModulesTreeCtrl1.SetRootImg(ref cdrom);
 			// A rescan rebuilds the control's check marks. Files still listed for copy are checked
 			// again. Listed files missing from the new tree stay in the dictionary.
-			bool anyModuleSelectedForCopy = this.AnyModuleSelectedForCopy;
-			if (anyModuleSelectedForCopy)
+			if (this.AnyModuleSelectedForCopy)
 			{
-				int num = this.axTWTShellModulesTreeCtrl1.GetStartFileNamePos();
-				// GetNextFileName advances num; a returned position of 0 ends the walk.
-				while (num != 0)
+				int pos = this.axTWTShellModulesTreeCtrl1.GetStartFileNamePos();
+				// GetNextFileName advances pos; a returned position of 0 ends the walk.
+				while (pos != 0)
 				{
-					string nextFileName = this.axTWTShellModulesTreeCtrl1.GetNextFileName(ref num);
-					bool flag3 = this.m_SelectedFilesForCopy.ContainsKey(nextFileName);
-					if (flag3)
+					string nextFileName = this.axTWTShellModulesTreeCtrl1.GetNextFileName(ref pos);
+					if (this.m_SelectedFilesForCopy.ContainsKey(nextFileName))
 					{
 						this.SelectFileForCopy(nextFileName, true);
 					}
@@ -127,16 +121,15 @@ namespace TWTShell_EXE
 
 		public void Scan(CViewInfoRes viewInfoRes)
 		{
-			CViewInfoRes.InfoRes_t infoRes_t = default(CViewInfoRes.InfoRes_t);
-			viewInfoRes.GetCurrentInfoRes(ref infoRes_t);
-			this.Scan(infoRes_t.name, infoRes_t.path, infoRes_t.cdroom);
+			CViewInfoRes.InfoRes_t infoRes = default(CViewInfoRes.InfoRes_t);
+			viewInfoRes.GetCurrentInfoRes(ref infoRes);
+			this.Scan(infoRes.name, infoRes.path, infoRes.cdroom);
 		}
 
 		public event PreviewKeyDownEventHandler AxPreviewKeyDown;
 		private void axTWTShellModulesTreeCtrl1_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
 		{
-			bool flag = this.AxPreviewKeyDown != null;
-			if (flag)
+			if (this.AxPreviewKeyDown != null)
 			{
 				this.AxPreviewKeyDown(sender, e);
 			}
@@ -148,24 +141,20 @@ namespace TWTShell_EXE
 			this.m_LastSelection = this.axTWTShellModulesTreeCtrl1.LastSelectionInfo;
 			this.m_ngroup = e.n_group;
 			this.m_InfoBits = e.infoBits;
-			bool enableNext = e.enableNext;
 			// A non-module selection clears the module state, making ModuleToCopy empty and
 			// ModuleToRun just "|".
-			if (enableNext)
+			if (e.enableNext)
 			{
 				this.m_Module = e.text;
-				bool isWebAtsTOC = this.IsWebAtsTOC;
-				if (isWebAtsTOC)
+				if (this.IsWebAtsTOC)
 				{
 					// Web TOC module names are kept lowercased.
 					this.m_Module = this.m_Module.ToLower();
 				}
 				this.m_ModuleId = e.moduleId;
-				bool flag = this.SetStatusText != null;
-				if (flag)
+				if (this.SetStatusText != null)
 				{
-					bool showModNamesInStatusBar = this.m_ShowModNamesInStatusBar;
-					if (showModNamesInStatusBar)
+					if (this.m_ShowModNamesInStatusBar)
 					{
 						this.SetStatusText(Path.GetFileName(this.m_Module), true, e.infoBits, e.moduleId);
 					}
@@ -182,8 +171,7 @@ namespace TWTShell_EXE
 				this.m_ModuleId = -1;
 				this.m_ngroup = string.Empty;
 				this.m_InfoBits = 0;
-				bool flag2 = this.SetStatusText != null;
-				if (flag2)
+				if (this.SetStatusText != null)
 				{
 					this.SetStatusText(e.text, false, e.infoBits, e.moduleId);
 				}
@@ -193,8 +181,7 @@ namespace TWTShell_EXE
 		public event CViewModules.DblClickD DblClick;
 		private void axTWTShellModulesTreeCtrl1_ItemDblClick(object sender, EventArgs e)
 		{
-			bool flag = this.DblClick != null;
-			if (flag)
+			if (this.DblClick != null)
 			{
 				this.DblClick();
 			}
@@ -274,8 +261,7 @@ namespace TWTShell_EXE
 		private void IdxProcessItem(string Caption, string file, int moduleId, IndexWriter writer)
 		{
 			Document document = new Document();
-			bool flag = moduleId > 0;
-			if (flag)
+			if (moduleId > 0)
 			{
 				// Prefixes two id tokens so a search on either spelling finds the module. Only
 				// positive ids are added, so -1 and 0 add nothing.
@@ -283,13 +269,13 @@ namespace TWTShell_EXE
 			}
 			// The file path is stored but not indexed, so hits can return it. The caption is
 			// indexed but not stored.
-			document.Add(new Field("f", file, Field.Store.YES, Field.Index.NO));
-			document.Add(new Field("c", Caption, Field.Store.NO, Field.Index.TOKENIZED));
+			document.Add(new Field(c_IdxFileFiled, file, Field.Store.YES, Field.Index.NO));
+			document.Add(new Field(c_IdxCaptionFiled, Caption, Field.Store.NO, Field.Index.TOKENIZED));
 			// The module key is "m" plus the parent folder name without extension, lowercased. For
 			// example, C:\mods\Abc.x\run.exe gives "mabc".
-			string text = "m" + Path.GetFileNameWithoutExtension(Path.GetDirectoryName(file));
-			text = text.ToLower();
-			document.Add(new Field("m", text, Field.Store.YES, Field.Index.TOKENIZED));
+			string moduleKey = c_IdxModuleFiled + Path.GetFileNameWithoutExtension(Path.GetDirectoryName(file));
+			moduleKey = moduleKey.ToLower();
+			document.Add(new Field(c_IdxModuleFiled, moduleKey, Field.Store.YES, Field.Index.TOKENIZED));
 			writer.AddDocument(document);
 		}
 
@@ -300,10 +286,10 @@ namespace TWTShell_EXE
 			string fileName = null;
 			int itemData;
 			int moduleId;
-			int num3 = this.m_TreeScan.SCAN_GetFirstChildItem(group);
-			while (num3 != 0)
+			int item = this.m_TreeScan.SCAN_GetFirstChildItem(group);
+			while (item != 0)
 			{
-				this.m_TreeScan.SCAN_GetItemInfo2(num3, ref caption, ref isGroup, ref fileName, out itemData, out moduleId);
+				this.m_TreeScan.SCAN_GetItemInfo2(item, ref caption, ref isGroup, ref fileName, out itemData, out moduleId);
 				string text = string.Empty;
 				// Caption text passed down the tree depends on the mode. ModuleOrGroup: every item
 				// gets the accumulated group path plus its own caption. OnlyGroup: groups extend
@@ -311,10 +297,9 @@ namespace TWTShell_EXE
 				// string, so modules get only their own caption. For group A containing group B
 				// containing module m, the results are " A B m", " A B" and "m". The leading space
 				// comes from the empty root caption.
-				CViewModules.IndexMode_t indexMode = this.m_IndexMode;
-				if (indexMode != CViewModules.IndexMode_t.OnlyModule)
+				if (this.m_IndexMode != CViewModules.IndexMode_t.OnlyModule)
 				{
-					if (indexMode != CViewModules.IndexMode_t.OnlyGroup)
+					if (this.m_IndexMode != CViewModules.IndexMode_t.OnlyGroup)
 					{
 						text = string.Format("{0} {1}", GroupsCaption, caption);
 					}
@@ -339,13 +324,13 @@ namespace TWTShell_EXE
 				}
 				if (isGroup)
 				{
-					this.IdxScanGroup(num3, text, writer);
+					this.IdxScanGroup(item, text, writer);
 				}
 				else
 				{
 					this.IdxProcessItem(text, fileName, moduleId, writer);
 				}
-				num3 = this.m_TreeScan.SCAN_GetNextSiblingItem(num3);
+				item = this.m_TreeScan.SCAN_GetNextSiblingItem(item);
 			}
 		}
 
@@ -397,8 +382,7 @@ namespace TWTShell_EXE
 		public event EventHandler UpdateCopyUI;
 		private void FireUpdateCopyUI()
 		{
-			bool flag = this.UpdateCopyUI != null;
-			if (flag)
+			if (this.UpdateCopyUI != null)
 			{
 				this.UpdateCopyUI(this, EventArgs.Empty);
 			}
@@ -415,8 +399,7 @@ namespace TWTShell_EXE
 			this.axTWTShellModulesTreeCtrl1.CheckFile(ref fname2, ref checkState);
 			if (check)
 			{
-				bool flag = !this.m_SelectedFilesForCopy.ContainsKey(fname);
-				if (flag)
+				if (!this.m_SelectedFilesForCopy.ContainsKey(fname))
 				{
 					this.m_SelectedFilesForCopy.Add(fname, fname);
 				}
@@ -431,13 +414,11 @@ namespace TWTShell_EXE
 		{
 			// The password is asked once per modules view. OnCancelModulesView resets the flag,
 			// and global admin mode skips the prompt entirely.
-			bool flag = Program.TWTShellHost.m_LegacyUI.GlobalAdminMode || this.m_CopyAdminPasswordOk;
-			if (flag)
+			if (Program.TWTShellHost.m_LegacyUI.GlobalAdminMode || this.m_CopyAdminPasswordOk)
 			{
 				return true;
 			}
-			bool flag2 = !Program.TWTShellHost.m_LegacyUI.CheckPasswordEx(AdminPassword.AskPasswordFlags.afDefault, "twtch://local/twtshell/SYSTEM/QueryPassword/ModCopy/msg.htm", this.Handle);
-			if (flag2)
+			if (!Program.TWTShellHost.m_LegacyUI.CheckPasswordEx(AdminPassword.AskPasswordFlags.afDefault, "twtch://local/twtshell/SYSTEM/QueryPassword/ModCopy/msg.htm", this.Handle))
 			{
 				return false;
 			}
@@ -447,8 +428,7 @@ namespace TWTShell_EXE
 
 		public void SelectForCopy()
 		{
-			bool flag = !this.CheckCopyAdminPassword();
-			if (!flag)
+			if (this.CheckCopyAdminPassword())
 			{
 				string selItemFName = this.axTWTShellModulesTreeCtrl1.SelItemFName;
 				bool check = !this.axTWTShellModulesTreeCtrl1.FileIsChecked(ref selItemFName);
@@ -460,17 +440,15 @@ namespace TWTShell_EXE
 		public void SelectAllForCopy(bool select)
 		{
 			// Deselecting never asks for the password.
-			bool flag = select && !this.CheckCopyAdminPassword();
-			if (!flag)
+			if (!select || this.CheckCopyAdminPassword())
 			{
-				int num = this.axTWTShellModulesTreeCtrl1.GetStartFileNamePos();
-				while (num != 0)
+				int pos = this.axTWTShellModulesTreeCtrl1.GetStartFileNamePos();
+				while (pos != 0)
 				{
-					string next = this.axTWTShellModulesTreeCtrl1.GetNextFileName(ref num);
+					string next = this.axTWTShellModulesTreeCtrl1.GetNextFileName(ref pos);
 					this.SelectFileForCopy(next, select);
 				}
-				bool flag2 = !select;
-				if (flag2)
+				if (!select)
 				{
 					// Clearing after the loop also drops files that are not in the current tree.
 					this.m_SelectedFilesForCopy.Clear();
@@ -493,13 +471,11 @@ namespace TWTShell_EXE
 
 		public void DoModuleCopy()
 		{
-			bool flag = !this.CheckCopyAdminPassword();
-			if (!flag)
+			if (this.CheckCopyAdminPassword())
 			{
 				// With no checked files, only the current module is copied. Otherwise the checked
 				// files are sent as one batch with the scanned path.
-				bool flag2 = this.m_SelectedFilesForCopy.Count == 0;
-				if (flag2)
+				if (this.m_SelectedFilesForCopy.Count == 0)
 				{
 					Program.TWTShellHost.m_LegacyUI.RunModuleCopy(this.ModuleToCopy, this.Handle.ToInt32());
 				}
@@ -517,8 +493,7 @@ namespace TWTShell_EXE
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -565,8 +540,7 @@ namespace TWTShell_EXE
 			public override void Close()
 			{
 				// _dir is nulled after the first Close, so further calls do nothing.
-				bool flag = this._dir != null;
-				if (flag)
+				if (this._dir != null)
 				{
 					base.Close();
 					this._dir.Close();

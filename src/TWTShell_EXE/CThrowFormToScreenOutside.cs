@@ -1,5 +1,4 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Windows.Forms;
 
 namespace TWTShell_EXE
@@ -11,26 +10,24 @@ namespace TWTShell_EXE
 		private FormWindowState m_ws;
 		public static void ThrowFormToScreenOutside(Form f)
 		{
-			int num = Screen.PrimaryScreen.WorkingArea.Left;
+			int leftmost = Screen.PrimaryScreen.WorkingArea.Left;
 			foreach (Screen screen in Screen.AllScreens)
 			{
-				bool flag = screen.WorkingArea.Left < num;
-				if (flag)
+				if (screen.WorkingArea.Left < leftmost)
 				{
-					num = screen.WorkingArea.Left;
+					leftmost = screen.WorkingArea.Left;
 				}
 			}
 			// The form's right edge lands 10 px left of the leftmost working area. For example, a
 			// leftmost Left of -1920 and a Width of 800 give Left -2730.
-			f.Left = num - f.Width - 10;
+			f.Left = leftmost - f.Width - 10;
 		}
 
 		public CThrowFormToScreenOutside(Form f)
 		{
 			this.m_form = f;
 			this.m_ws = f.WindowState;
-			bool flag = this.m_ws != FormWindowState.Normal;
-			if (flag)
+			if (this.m_ws != FormWindowState.Normal)
 			{
 				f.WindowState = FormWindowState.Normal;
 			}
@@ -42,12 +39,10 @@ namespace TWTShell_EXE
 
 		public void Dispose()
 		{
-			bool flag = this.m_form != null;
-			if (flag)
+			if (this.m_form != null)
 			{
 				this.m_form.Left = this.m_left;
-				bool flag2 = this.m_ws != FormWindowState.Normal;
-				if (flag2)
+				if (this.m_ws != FormWindowState.Normal)
 				{
 					this.m_form.WindowState = this.m_ws;
 				}

@@ -19,7 +19,7 @@ namespace TWTShell_EXE
 		/// </summary>
 		private class QueryParserWithDefaultAndOperator : QueryParser
 		{
-			public QueryParserWithDefaultAndOperator(string f, Lucene.Net.Analysis.Analyzer analyzer) : base(f, analyzer)
+			public QueryParserWithDefaultAndOperator(string field, Lucene.Net.Analysis.Analyzer analyzer) : base(field, analyzer)
 			{
 				SetDefaultOperator(QueryParser.AND_OPERATOR);
 			}
@@ -30,8 +30,8 @@ namespace TWTShell_EXE
 			/// </summary>
 			private Query GetMFieldQuery(string queryText)
 			{
-				queryText = string.Format("{0}*{1}*", "m", queryText);
-				return base.GetWildcardQuery("m", queryText);
+				queryText = string.Format("{0}*{1}*", CViewModules.c_IdxModuleFiled, queryText);
+				return base.GetWildcardQuery(CViewModules.c_IdxModuleFiled, queryText);
 			}
 
 			/// <summary>
@@ -40,7 +40,7 @@ namespace TWTShell_EXE
 			/// </summary>
 			override public Query GetPrefixQuery(string field, string termStr)
 			{
-				if (field == "m")
+				if (field == CViewModules.c_IdxModuleFiled)
 				{
 					return GetMFieldQuery(termStr);
 				}
@@ -52,7 +52,7 @@ namespace TWTShell_EXE
 			
 			override public Query GetWildcardQuery(string field, string termStr)
 			{
-				if (field == "m")
+				if (field == CViewModules.c_IdxModuleFiled)
 				{
 					return GetMFieldQuery(termStr);
 				}
@@ -64,7 +64,7 @@ namespace TWTShell_EXE
 			
 			override public Query GetFieldQuery(string field, string queryText)
 			{
-				if (field == "m")
+				if (field == CViewModules.c_IdxModuleFiled)
 				{
 					return GetMFieldQuery(queryText);
 				}
@@ -1496,7 +1496,7 @@ namespace TWTShell_EXE
 				
 				try
 				{
-					QueryParser qp = new QueryParserWithDefaultAndOperator("c",
+					QueryParser qp = new QueryParserWithDefaultAndOperator(CViewModules.c_IdxCaptionFiled,
 						CViewModules.m_Analyzer);
 					q = qp.Parse(tbTxtFind.Text);
 				}
@@ -1529,8 +1529,8 @@ namespace TWTShell_EXE
 					Lucene.Net.Documents.Document doc = hits.Doc(ii);
 					// Each hit adds its stored "f" value to the filter; duplicates are passed
 					// through as they come.
-					string f = doc.Get("f");
-					viewModules.TreeCtrl.FILTER_Add(f);
+					string file = doc.Get(CViewModules.c_IdxFileFiled);
+					viewModules.TreeCtrl.FILTER_Add(file);
 				}
 			}
 			catch (Exception ex)
@@ -1581,23 +1581,23 @@ namespace TWTShell_EXE
 			
 			try
 			{
-				int n = 0;
+				int othersWidth = 0;
 				
-				foreach (object xt in topToolBarModFind.Items)
+				foreach (object entry in topToolBarModFind.Items)
 				{
-					ToolStripItem up = xt as ToolStripItem;
-					if (up != null)
+					ToolStripItem item = entry as ToolStripItem;
+					if (item != null)
 					{
-						if (ReferenceEquals(up, tbTxtFind))
+						if (ReferenceEquals(item, tbTxtFind))
 						{
 							continue;
 						}
-						n = n + (up.Width + up.Margin.Left + up.Margin.Right);
+						othersWidth = othersWidth + (item.Width + item.Margin.Left + item.Margin.Right);
 					}
 				}
 				
 				int w = topToolBarModFind.Width - topToolBarModFind.Padding.Left - topToolBarModFind.Padding.Right
-					- n - tbTxtFind.Margin.Left - tbTxtFind.Margin.Right - 15;
+					- othersWidth - tbTxtFind.Margin.Left - tbTxtFind.Margin.Right - 15;
 				
 				if (w > 500)
 				{
@@ -1788,8 +1788,8 @@ namespace TWTShell_EXE
 		private void WebATS_OpenInternet(string url, bool save)
 		{
 			// Double quotes become %22 so the URL can be wrapped in quotes in the /webats switch.
-			string url_DecodedMPG = MakeWebATS_TWTSHELL_Run_url(url).Replace("\"", "%22");
-			string cmdline = "/webats:\"" + url_DecodedMPG + "\"";
+			string runUrl = MakeWebATS_TWTSHELL_Run_url(url).Replace("\"", "%22");
+			string cmdline = "/webats:\"" + runUrl + "\"";
 
 			if (save)
 			{

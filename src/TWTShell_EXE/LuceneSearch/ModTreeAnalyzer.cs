@@ -11,7 +11,7 @@ namespace TWTShell_EXE.LuceneSearch
         {
             // Field "m" is kept as a single whole-value token. All other fields get the base
             // analysis.
-            if (fieldName == "m")
+            if (fieldName == CViewModules.c_IdxModuleFiled)
                 return new KeywordTokenizer(reader);
             
             return base.TokenStream(fieldName, reader);

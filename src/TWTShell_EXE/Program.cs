@@ -359,17 +359,17 @@ namespace TWTShell_EXE
 
             using (CSplashScreen splashScreen = new CSplashScreen(ShowSplashScreen))
             {
-                AppDomain _кодоваяОбластьПроЕбанныйДонетФреймворекАтомАтомААААААА = null;
+                AppDomain hostDomain = null;
                 try
                 {
-                    _кодоваяОбластьПроЕбанныйДонетФреймворекАтомАтомААААААА = AppDomain.CreateDomain("TWTShell_Exe_Host_8021C42413BD");
+                    hostDomain = AppDomain.CreateDomain("TWTShell_Exe_Host_8021C42413BD");
 
                     // The library initializer stays in scope for the whole host run.
-                    using (new TWTShellLibraryInitializer(_кодоваяОбластьПроЕбанныйДонетФреймворекАтомАтомААААААА))
+                    using (new TWTShellLibraryInitializer(hostDomain))
                     {
                         // Returns a proxy to the host in the new domain. The type must remain a
                         // MarshalByRefObject.
-                        TWTShellHost host = (TWTShellHost) _кодоваяОбластьПроЕбанныйДонетФреймворекАтомАтомААААААА.CreateInstanceAndUnwrap(System.Reflection.Assembly.GetExecutingAssembly().FullName, typeof(TWTShellHost).FullName);
+                        TWTShellHost host = (TWTShellHost) hostDomain.CreateInstanceAndUnwrap(System.Reflection.Assembly.GetExecutingAssembly().FullName, typeof(TWTShellHost).FullName);
 
                         host.Run(commandLineArgs, splashScreen);
                     }

@@ -99,9 +99,9 @@ namespace TWTShell_EXE
 			m_Legacy.ShowModuleDoc(module, hwnd);
 		}
 
-		public bool RunModuleFreeCmdLine(string cmdline, int hwnd, bool flag)
+		public bool RunModuleFreeCmdLine(string cmdline, int hwnd, bool async)
 		{
-			return m_Legacy.RunModuleFreeCmdLine(cmdline, hwnd, flag);
+			return m_Legacy.RunModuleFreeCmdLine(cmdline, hwnd, async);
 		}
 
 		public int ExecuteLegacyUI(int cmd, int param1, int param2, string text1, string text2)

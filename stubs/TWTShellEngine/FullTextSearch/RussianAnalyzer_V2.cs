@@ -16,11 +16,11 @@ namespace TWTShellEngine.FullTextSearch.Private.RU
     {
         public override TokenStream TokenStream(string fieldName, TextReader reader)
         {
-            var v = L48::Lucene.Net.Util.LuceneVersion.LUCENE_48;
-            var source = new L48::Lucene.Net.Analysis.Standard.StandardTokenizer(v, reader);
-            L48::Lucene.Net.Analysis.TokenStream result = new L48::Lucene.Net.Analysis.Standard.StandardFilter(v, source);
-            result = new L48::Lucene.Net.Analysis.Core.LowerCaseFilter(v, result);
-            result = new L48::Lucene.Net.Analysis.Core.StopFilter(v, result,
+            var version = L48::Lucene.Net.Util.LuceneVersion.LUCENE_48;
+            var source = new L48::Lucene.Net.Analysis.Standard.StandardTokenizer(version, reader);
+            L48::Lucene.Net.Analysis.TokenStream result = new L48::Lucene.Net.Analysis.Standard.StandardFilter(version, source);
+            result = new L48::Lucene.Net.Analysis.Core.LowerCaseFilter(version, result);
+            result = new L48::Lucene.Net.Analysis.Core.StopFilter(version, result,
                 L48::Lucene.Net.Analysis.Ru.RussianAnalyzer.DefaultStopSet);
             result = new L48::Lucene.Net.Analysis.Snowball.SnowballFilter(result,
                 new L48::Lucene.Net.Tartarus.Snowball.Ext.RussianStemmer());

@@ -289,9 +289,9 @@ namespace TWTShellEngine.Private.TWTSHELM
                 BeginInvoke(new MethodInvoker(delegate
                 {
                     string name = m_Name, path = m_Path, selection = LastSelectionInfo, error = string.Empty;
-                    bool noTree = m_NoTree, flag = false;
+                    bool noTree = m_NoTree, unusedFlag = false;
                     CTWTFastScanUpdateInfo info = null;
-                    ScanTree(ref name, ref path, ref flag, ref flag, ref flag, ref selection, ref noTree, ref flag, ref info, ref error);
+                    ScanTree(ref name, ref path, ref unusedFlag, ref unusedFlag, ref unusedFlag, ref selection, ref noTree, ref unusedFlag, ref info, ref error);
                 }));
             };
             try

@@ -109,7 +109,7 @@ namespace TWTShell.Tests
                         Answer(f =>
                         {
                             All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                            ((Button)f.AcceptButton).PerformClick();
+                            Accept(f);
                         });
                         Click(main, "mnuRunModule_Click");
                     });

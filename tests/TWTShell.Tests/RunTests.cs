@@ -125,12 +125,12 @@ namespace TWTShell.Tests
                 }
                 finally { Environment.SetEnvironmentVariable("PATH", path); }
 
-                var ex = Parse("/selectex:" + env.Path_("nowhere"));
+                var selectexArgs = Parse("/selectex:" + env.Path_("nowhere"));
                 bool listed = false;
                 string warning = null;
                 Chain(f => { warning = LastText; Close(f); }, f => { listed = All(f).OfType<TreeView>().Any(t => t.Visible && t.Nodes.Cast<TreeNode>().Any(n => n.Text == "Html")); Close(f); });
-                using (var select = new frmSelect(ex))
-                    select.Display(ex);
+                using (var select = new frmSelect(selectexArgs))
+                    select.Display(selectexArgs);
                 Assert.Contains("нет модулей", warning);
                 Assert.True(listed);
             }

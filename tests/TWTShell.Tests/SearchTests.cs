@@ -36,9 +36,9 @@ namespace TWTShell.Tests
                 view.IndexMode = (Mode)mode;
                 IndexSearcher searcher = view.BuildIndex();
                 Type parser = typeof(frmMain).GetNestedType("QueryParserWithDefaultAndOperator", BindingFlags.NonPublic);
-                var qp = (QueryParser)Activator.CreateInstance(parser, "c", CViewModules.m_Analyzer);
+                var qp = (QueryParser)Activator.CreateInstance(parser, CViewModules.c_IdxCaptionFiled, CViewModules.m_Analyzer);
                 Hits hits = searcher.Search(qp.Parse(query));
-                var found = Enumerable.Range(0, hits.Length()).Select(i => Path.GetFileNameWithoutExtension(hits.Doc(i).Get("f"))).OrderBy(f => f).ToArray();
+                var found = Enumerable.Range(0, hits.Length()).Select(i => Path.GetFileNameWithoutExtension(hits.Doc(i).Get(CViewModules.c_IdxFileFiled))).OrderBy(f => f).ToArray();
                 searcher.Close();
 
                 Assert.Equal(expected, string.Join(" ", found));

@@ -110,13 +110,13 @@ namespace TWTShell.Tests
         [InlineData(null, null)]
         public void ProcessExtRes_FileOrPlainPathIsOpenedAndListed(string ini, string name)
         {
-            PropertyInfo args = typeof(Program.TWTShellHost).GetProperty("m_CommandLineArguments", BindingFlags.NonPublic | BindingFlags.Static);
+            PropertyInfo argsProperty = typeof(Program.TWTShellHost).GetProperty("m_CommandLineArguments", BindingFlags.NonPublic | BindingFlags.Static);
             using (var env = new TestEnv("[InfoRes]\nДругой=" + Path.GetTempPath() + "\n"))
             {
                 string path = env.Resource();
-                var cmd = new Program.TWTShellHost.CommandLineArguments();
-                Assert.True(cmd.Parse(new[] { "/extres:" + (ini == null ? path : env.Write("res.ini", ini)) }));
-                args.SetValue(null, cmd);
+                var args = new Program.TWTShellHost.CommandLineArguments();
+                Assert.True(args.Parse(new[] { "/extres:" + (ini == null ? path : env.Write("res.ini", ini)) }));
+                argsProperty.SetValue(null, args);
                 try
                 {
                     var host = Activator.CreateInstance(typeof(Program.TWTShellHost), true);
@@ -133,7 +133,7 @@ namespace TWTShell.Tests
                 }
                 finally
                 {
-                    args.SetValue(null, null);
+                    argsProperty.SetValue(null, null);
                 }
             }
         }

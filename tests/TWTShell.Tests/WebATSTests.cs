@@ -12,8 +12,6 @@ namespace TWTShell.Tests
 {
     public class WebATSTests
     {
-        private const string Prefix = "twtshell-webats-url2://cmd.manifest.group.ver.rev.uuid/";
-
         /// <summary>
         /// A WebATS resource folder; its address (file://, ending with '/') is returned.
         /// </summary>
@@ -39,7 +37,7 @@ namespace TWTShell.Tests
         [InlineData("https://h/res/index.htm", "https://h/res/")]
         public void MakeRunUrl_FolderAddressWithTrailingSlash(string url, string resource)
         {
-            Assert.Equal(Prefix + "TWTSHELL_Run/" + resource + "unknown/0/0/0/0", frmMain.MakeWebATS_TWTSHELL_Run_url(url));
+            Assert.Equal(TWTShellDotNet51.c_WebATSPrefix + "TWTSHELL_Run/" + resource + "unknown/0/0/0/0", frmMain.MakeWebATS_TWTSHELL_Run_url(url));
         }
 
         [Fact]
@@ -61,18 +59,18 @@ namespace TWTShell.Tests
                         Select(main, "Тормоза WebATS");
 
                         MethodInfo run = typeof(frmMain).GetMethod("WebATS_TWTSHELL_Run", BindingFlags.NonPublic | BindingFlags.Instance);
-                        Type cmd = run.GetParameters()[0].ParameterType;
+                        Type cmdType = run.GetParameters()[0].ParameterType;
                         var lines = env.Started(() =>
                         {
-                            run.Invoke(main, new[] { Enum.ToObject(cmd, 0), null, null, null });
-                            run.Invoke(main, new[] { Enum.ToObject(cmd, 1), null, null, null });
-                            run.Invoke(main, new[] { Enum.ToObject(cmd, 0), "~all", null, null });
+                            run.Invoke(main, new[] { Enum.Parse(cmdType, "Run"), null, null, null });
+                            run.Invoke(main, new[] { Enum.Parse(cmdType, "Cfg"), null, null, null });
+                            run.Invoke(main, new[] { Enum.Parse(cmdType, "Run"), "~all", null, null });
                         });
 
                         Assert.Equal(new[] {
-                            "/webats:\"" + Prefix + "run/" + url + "/mods/a/a.rdr//mods/a/a.rdr//1/3/7/0\" /localini:\"" + env.Ini + "\"",
-                            "/webats:\"" + Prefix + "cfg/" + url + "/mods/a/a.rdr//mods/a/a.rdr//1/3/7/0\" /localini:\"" + env.Ini + "\"",
-                            "/webats:\"" + Prefix + "run/" + url + "/~all/~all/0/3/7/0\" /localini:\"" + env.Ini + "\"" }, lines);
+                            "/webats:\"" + TWTShellDotNet51.c_WebATSPrefix + "run/" + url + "/mods/a/a.rdr//mods/a/a.rdr//1/3/7/0\" /localini:\"" + env.Ini + "\"",
+                            "/webats:\"" + TWTShellDotNet51.c_WebATSPrefix + "cfg/" + url + "/mods/a/a.rdr//mods/a/a.rdr//1/3/7/0\" /localini:\"" + env.Ini + "\"",
+                            "/webats:\"" + TWTShellDotNet51.c_WebATSPrefix + "run/" + url + "/~all/~all/0/3/7/0\" /localini:\"" + env.Ini + "\"" }, lines);
 
                         Chain(Close);
                         Click(main, "lnkWebAts_Info_Click");
@@ -97,7 +95,7 @@ namespace TWTShell.Tests
                 try
                 {
                     string url = WebResource(env);
-                    string file = env.Write("go.url", "[InternetShortcut]\nURL=" + Prefix + "run/" + url + "/mods/a/a.rdr//mods/a/a.rdr//1/3/7/0\n");
+                    string file = env.Write("go.url", "[InternetShortcut]\nURL=" + TWTShellDotNet51.c_WebATSPrefix + "run/" + url + "/mods/a/a.rdr//mods/a/a.rdr//1/3/7/0\n");
 
                     string text = RunTests.Runner(() => TWTShellDotNet51.Run_TWTShellDotNet51_EXE(RunTests.Parse("/twtwebatsrun:" + file)));
 
